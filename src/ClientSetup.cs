@@ -1,0 +1,112 @@
+using UnityEngine;
+using System.Net;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using System;
+using System.Net.Sockets;
+
+public class ClientSetup : ConnectionSetup 
+{
+	[SerializeField]
+	private GameObject nameHolder;
+	[SerializeField]
+	private GameObject IPAddressHolder;
+	[SerializeField]
+	private GameObject portHolder;
+	[SerializeField]
+	private GameObject connectionLostPage;
+
+	[SerializeField]
+	private GameObject messageOutHolder;
+	[SerializeField]
+	private GameObject lobby;
+	[SerializeField]
+	private GameObject gameLogic;
+
+	private static Encoder connectionToGame;
+	private static bool readyForName = false;
+	private static bool switchScenes = false;
+	/// <summary>
+	/// Updates to be done in main thread
+	/// </summary>
+	private void Update()
+	{
+		if (readyForName) {
+			var lobbyManager = lobby.GetComponent<LobbyManager> ();
+			var tempHolder = nameHolder.GetComponent<InputField> ();
+			lobbyManager.IpAddress = string.Empty;
+			lobbyManager.Port = 0;
+			lobbyManager.Name = tempHolder.text;
+			lobbyManager.IsHost = false;
+			messageOutHolder.GetComponent<MessageOutHandler>().PlayerJoin(tempHolder.text);
+			gameLogic.GetComponent<GameLogic> ().myName = tempHolder.text;
+			readyForName = false;
+		}
+		if (switchScenes) {
+			SceneManager.LoadScene ("Board");
+		}
+	}
+
+	/// <summary>
+	/// Setup connection to the host.
+	/// Shows error if IP Address and port are wrong
+	/// </summary>
+	protected override void Setup()
+	{
+		var IpAddressHolder = IPAddressHolder.GetComponent<InputField> ();
+		string ipAddress = IpAddressHolder.text;
+		IPAddress ip = new IPAddress(0);
+		int port = -1;
+		string[] tIpSplit = ipAddress.Split ('.');
+		if (tIpSplit.Length != 4) {
+			IpAddressHolder.text = "Invalid IP address";
+			return;
+		}
+
+		try{
+			ip = IPAddress.Parse (ipAddress);
+		}catch(FormatException){
+			IpAddressHolder.text = "Invalid IP address";
+			return;
+		}
+
+		try{
+			var portString = portHolder.GetComponent<InputField>().text;
+			if(portString.Length < 4 || portString.Length > 5)
+			{
+				throw new FormatException();
+			}
+			port = int.Parse(portString);
+		}catch(FormatException){
+			portHolder.GetComponent<InputField> ().text = "Invalid port number";
+			return;
+		}
+
+		IPEndPoint endPoint = new IPEndPoint (ip, port);
+		Socket connector = new Socket (ip.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+
+		ConnectionPoint.connectionLostReport = this.connectionLostPage;
+		connectionToGame = encoderHolder.GetComponent<Encoder> ();
+
+		connector.BeginConnect (endPoint, new AsyncCallback (CheckConnect), connector);
+
+	}
+
+	public static void CheckConnect(IAsyncResult connectResult){
+		var connection = (Socket)connectResult.AsyncState;
+		tryingToConnect = false;
+		try
+		{
+			connection.EndConnect(connectResult);
+		}
+		catch(SocketException)
+		{
+			Debug.Log("Connection to Host Failed");
+			return;
+		}
+		var hostConnection = new ConnectionPoint(connectionToGame, connection, BUFFER_SIZE);
+		connectionToGame.ReceiveConnection (hostConnection);
+		readyForName = true;
+	}
+
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+using System;
+using System.Net.Sockets;
+using System.Text;
+using UnityEngine.SceneManagement;
+
+public class ConnectionPoint
+{
+	private const string LOST_CONNECTION_ERROR_PAGE = "ConnectionLostReport";
+	/// <summary>
+	/// Prefab for Error Page when connection is lost
+	/// </summary>
+	public static GameObject connectionLostReport;
+	private Socket socketConnection;
+	public ConnectionPoint(Encoder toSendDataTo,Socket connection, int bufferSize)
+	{
+		var receiveState = new ConnectionReaderState (connection, toSendDataTo, bufferSize);
+		socketConnection = connection;
+		socketConnection.BeginReceive (receiveState.inputBuffer, 0, receiveState.bufferSize, 0, new AsyncCallback (CheckInput), receiveState);
+	}
+
+	public void SendOut(string method)
+	{
+		byte[] data = Encoding.ASCII.GetBytes (method);
+		if (socketConnection.Connected) {
+			socketConnection.BeginSend (data, 0, data.Length, 0, new AsyncCallback (CheckOutput), socketConnection);
+			if (!socketConnection.Connected) {
+				socketConnection.Close ();
+				connectionLostReport.SetActive (true);
+			}
+		}
+	}
+	public static void CheckInput(IAsyncResult readerResult){
+		var readerState = (ConnectionReaderState)readerResult.AsyncState;
+		var connectedTo = readerState.workSocket;
+		int bytesRead = connectedTo.EndReceive (readerResult);
+		
+		string message = string.Empty;
+		int splitPoint = -1;
+		int spliceLength = -1;
+		string delimeter = string.Empty;
+		if (bytesRead > 0) {
+			readerState.sBuilder.Append (
+				//Convert from ASCII to string
+				Encoding.ASCII.GetString (readerState.inputBuffer, 0, bytesRead));
+			message = readerState.sBuilder.ToString ();
+			UnityEngine.Debug.Log(message);
+			splitPoint = message.IndexOf ('#');
+			if (splitPoint > -1) {
+				spliceLength = splitPoint + 1;
+				message = message.Substring (0, spliceLength);
+				readerState.sBuilder.Remove (0, spliceLength);
+				readerState.toSendDataTo.SendIn (message);
+			}
+		}
+		connectedTo.BeginReceive (readerState.inputBuffer, 0, readerState.bufferSize, 0, new AsyncCallback (CheckInput), readerState);
+	}
+	public static void CheckOutput(IAsyncResult writerResult){
+		var connectedTo = (Socket)writerResult.AsyncState;
+		connectedTo.EndSend (writerResult);
+	}
+
+
+	public void TurnOff()
+	{
+		socketConnection.Shutdown(SocketShutdown.Both);
+		socketConnection.Close ();
+	}
+
+	public string LocalEndPointInfo()
+	{
+		return socketConnection.LocalEndPoint.AddressFamily.ToString();
+	}
+
+	public string RemoteEndPointInfo()
+	{
+		return socketConnection.RemoteEndPoint.AddressFamily.ToString();
+	}
+}
+
+public class ConnectionReaderState{
+	public Socket workSocket;
+	public Encoder toSendDataTo;
+	public int bufferSize;
+	public byte[] inputBuffer;
+	public StringBuilder sBuilder = new StringBuilder ();
+
+
+	public ConnectionReaderState(Socket workSocket, Encoder toSendDataTo, int bufferSize){
+		this.workSocket = workSocket;
+		this.toSendDataTo = toSendDataTo;
+		this.bufferSize = bufferSize;
+		this.inputBuffer = new byte[bufferSize];
+	}
+}

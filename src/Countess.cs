@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Security.Cryptography.X509Certificates;
+
+/// <summary>
+/// Countess has no collect effect and is worth 2 points.
+/// </summary>
+public class Countess : GenericNoble
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        name = "Countess";
+        cardColor = GenericNoble.Color.purple;
+        pointValue = 2;
+        gameObject.GetComponent<Button>().onClick.AddListener(() => AddToCardArgs());
+    }
+
+}

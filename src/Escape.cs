@@ -1,0 +1,61 @@
+using UnityEngine;
+
+/// <summary>
+/// Escape discards up to two nobles at random and then shuffles part of the line.
+/// </summary>
+public class Escape : GenericAction
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        cardName = "Escape!";
+        messageInHandler = GameObject.Find("MessageInHandler");
+        messageOutHandler = GameObject.Find("MessageOutHandler");
+        gameLogic = GameObject.Find("GameLogic");
+        canPlay = GameObject.Find("CanPlayActions");
+        boardReferences = GameObject.Find("BoardReferences");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    public override void PlayAction(string[] args = null)
+    {
+        // Discard 2 at random but no more than the discard.
+        NobleQueue nobleQueue = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
+        int max = nobleQueue.GetNobleCount();
+        // With fewer than two nobles, only as many as exist are discarded; an empty line discards
+        // nothing.
+        int numDiscard = System.Math.Min(max, 2);
+        for (int i = 0; i < numDiscard; i++)
+        {
+            int boundary = nobleQueue.GetNobleCount() - 1;
+            // The int overload of Random.Range excludes the max, so the last noble, at Count-1, is
+            // never picked here.
+            int idx = Random.Range(0, boundary);
+
+            Debug.Log("Discarding idx : " + idx);
+            nobleQueue.DiscardNoble(idx);
+        }
+
+        // Only randomize if max where we can still discard something
+        if (max > 2)
+        {
+            Debug.Log("Randomizing: " + (nobleQueue.GetNobleCount() - 3));
+            nobleQueue.RandomizeRange(0, nobleQueue.GetNobleCount() - 3);
+        }
+        
+        gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
+        // The queue order is read but never sent, and ActionPlayed does nothing, so the receiver's
+        // line is not changed.
+        string orderStr = nobleQueue.GetQueueOrder();
+    }
+
+    public override void ActionPlayed(string[] args = null)
+    {
+        // NOT DOING ANYTHING
+    }
+}

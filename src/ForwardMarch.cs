@@ -1,0 +1,62 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ForwardMarch : GenericAction
+{
+    public ForwardMarch()
+    {
+
+    }
+
+    private void Start()
+    {
+        cardName = "Forward March";
+        cancelButton = GameObject.Find("CancelInputButton");
+        endTurnButton = GameObject.Find("EndTurnButton");
+        messageInHandler = GameObject.Find("MessageInHandler");
+        messageOutHandler = GameObject.Find("MessageOutHandler");
+        gameLogic = GameObject.Find("GameLogic");
+        canPlay = GameObject.Find("CanPlayActions");
+        boardReferences = GameObject.Find("BoardReferences");
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    //Play the action: input discard input, speak a message using the server.
+    public override void PlayAction(string[] args = null)
+    {
+        // Only nobles with this exact name can be picked.
+        boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().HighlightName("Palace Guard");
+        gameLogic.GetComponent<GameLogic>().lastPlayedAction = this.gameObject;
+        TakeArgModeOn();
+    }
+
+    //When a discard is added, update the noble line, speak a message using the server and finish playing the action.
+    public override void AddArgAndSendIfReady(GameObject cardArg)
+    {
+        NobleQueue script = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
+        int index = script.GetOverallIndex(cardArg);
+        // Sends one index, but ActionPlayed reads args[1], and no local move happens here.
+        messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, index.ToString());
+        script.UnhighlightAll();
+        gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
+        TakeArgModeOff();
+        gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
+    }
+
+    //When an action has been played by another player, update own noble line.
+    public override void ActionPlayed(string[] args = null)
+    {
+        int.TryParse(args[0], out int index);
+        // Reads a second argument that this card's own AddArgAndSendIfReady does not send.
+        int.TryParse(args[1], out int index2);
+        NobleQueue script = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
+
+        script.MoveNobleFromTo(index, index2);
+        SendToDiscard();
+    }
+}

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class MessageInHandler : MonoBehaviour
+{
+	[SerializeField]
+	public GameObject boardReferences;
+	[SerializeField]
+	public GameObject gameLogic;
+	public GameObject chatBox;
+
+	public string arg1;
+	public string arg2;
+	public string cardName;
+
+	public void NextTurn(){
+		Queue<string> tempP = gameLogic.GetComponent<GameLogic> ().players;
+		string temp = tempP.Dequeue ();
+		tempP.Enqueue (temp);
+		OpponentDisplay opponentDisplay = gameLogic.GetComponent<GameLogic> ().opponentDisplay.GetComponent<OpponentDisplay> ();
+		opponentDisplay.SetCards (boardReferences.GetComponent<BoardReferences> ().oppHand.transform.childCount);
+		opponentDisplay.SetScore (gameLogic.GetComponent<GameLogic> ().CalculateOpponentScore ());
+	}
+	
+	public void StartGame(){
+		SceneManager.LoadScene ("Board", LoadSceneMode.Single);
+		gameLogic.GetComponent<GameLogic>().wasHost = false;
+		
+	}
+	
+	public void SyncNobleDeck(string[] cardNames){
+		cardName = cardNames[0];
+		foreach(string s in cardNames)
+			Debug.Log(s);
+		boardReferences.GetComponent<BoardReferences>().nobleDeck.GetComponent<NobleDeck>().SetDeckOrder(cardNames);
+	}
+
+	public void SyncActionDeck(string[] cardNames){
+		cardName = cardNames[0];
+		boardReferences.GetComponent<BoardReferences>().actionDeck.GetComponent<ActionDeck>().SetDeckOrder(cardNames);
+	}
+	
+	public void NextDay(){
+		gameLogic.GetComponent<GameLogic>().EndDay();
+	}
+	
+	public void SetTurnOrder(Queue<string> players){
+		gameLogic.GetComponent<GameLogic>().players = players;
+	}
+	
+	public void PlayerJoin(string joinPlayer)
+	{
+		Debug.Log ("msgin: " + joinPlayer);
+		gameLogic.GetComponent<GameLogic> ().AcceptNewPlayer (joinPlayer);
+	}
+	
+	public void PlayerLeave(string leavePlayer)
+	{
+		
+	}
+	
+	public void SyncPlayerQueue(string[] queueOfPlayers)
+	{
+		gameLogic.GetComponent<GameLogic> ().SyncPlayerQueue (queueOfPlayers);
+	}
+	
+	public void KillNextNoble()
+	{
+		boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().OpponentKillNoble();
+	}
+	
+	public void DrewAction()
+	{
+		boardReferences.GetComponent<BoardReferences>().actionDeck.GetComponent<ActionDeck>().OpponentDraw();
+	}
+	
+	public void PlayedAction(string playedAction, string[] args)
+	{
+		Debug.Log ("playedAction: " + playedAction);
+		GameObject person = GameObject.Find(playedAction);
+		Debug.Log ("Object: " + person.name);
+		var temp = playedAction[playedAction.Length - 1];
+		int templ = 0;
+		if(int.TryParse(temp.ToString(), out templ))
+		{
+			playedAction = playedAction.Substring(0, playedAction.Length - 1);
+		}
+		GenericAction action = (GenericAction)person.GetComponent(playedAction);
+		action.ActionPlayed (args);
+	}
+
+	public void ChatSent(string player, string message)
+	{
+		chatBox.GetComponent<ChatBox>().DisplayNewChat(player, message);
+	}
+}

@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Card that shuffles the front of the queue with no target to pick.
+/// </summary>
+public class MillinginLine : GenericAction {
+    
+    // Start is called before the first frame update
+    void Start() {
+        this.cardName = "Milling in Line";
+        this.cancelButton = GameObject.Find("CancelInputButton");
+        this.endTurnButton = GameObject.Find("EndTurnButton");
+        this.messageInHandler = GameObject.Find("MessageInHandler");
+        this.messageOutHandler = GameObject.Find("MessageOutHandler");
+        this.gameLogic = GameObject.Find("GameLogic");
+        this.canPlay = GameObject.Find("CanPlayActions");
+        this.boardReferences = GameObject.Find("BoardReferences");
+    }
+
+    // Update is called once per frame
+    void Update() {
+        
+    }
+
+    public override void PlayAction(string[] args = null) {
+        NobleQueue nobleQueue = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
+        // Only the card name is sent; no arguments are needed.
+        this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, null);
+        nobleQueue.UnhighlightAll();
+        this.gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
+    }
+
+    public override void ActionPlayed(string[] args=null) {
+        // The shuffle is only run here on receipt, with range 0 to 4; each copy shuffles on its
+        // own, so the two orders may differ.
+        this.boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().RandomizeRange(0, 4);
+    }
+
+}

@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// Lasting card; once played it only serves as a clickable argument for later actions.
+/// </summary>
+public class ToughCrowd : GenericAction {
+    
+    // Start is called before the first frame update
+    void Start() {
+        this.cardName = "ToughCrowd";
+        this.messageInHandler = GameObject.Find("MessageInHandler");
+        this.messageOutHandler = GameObject.Find("MessageOutHandler");
+        this.gameLogic = GameObject.Find("GameLogic");
+        this.canPlay = GameObject.Find("CanPlayActions");
+        this.boardReferences = GameObject.Find("BoardReferences");
+        // When clicked, the card is passed as an argument to the last played action.
+        this.gameObject.GetComponent<Button>().onClick.AddListener(() => AddToCardArgs());
+    }
+
+    // Update is called once per frame
+    void Update() {
+        
+    }
+
+    public override void PlayAction(string[] args = null) {
+        // Only the name is sent; replay does nothing else.
+        this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, null);
+        this.gameLogic.GetComponent<GameLogic>().lastPlayedAction = this.gameObject;
+        this.gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
+    }
+
+    public void AddToCardArgs() {
+        // Requires a last played action that is waiting for an argument.
+        this.gameLogic.GetComponent<GameLogic>().lastPlayedAction.GetComponent<GenericAction>().AddArgAndSendIfReady(this.gameObject);
+    }
+    
+    public override void ActionPlayed(string[] args=null) {
+    }
+}
