@@ -275,7 +275,7 @@ public class GameLogic : MonoBehaviour
             GenericNoble noble = child.gameObject.GetComponent<GenericNoble>();
             // Only the first matching branch applies, and a noble gets at most one colour bonus.
             // IndifferentPublic replaces a grey card's value with 1 and does not add to it.
-            if (hasChurchSupport && noble.cardColor == GenericNoble.Color.white)
+            if (hasChurchSupport && noble.cardColor == GenericNoble.Color.blue)
             {
                 score += noble.pointValue + 1;
             }
@@ -393,7 +393,7 @@ public class GameLogic : MonoBehaviour
         foreach (Transform child in scorePile)
         {
             GenericNoble noble = child.gameObject.GetComponent<GenericNoble>();
-            if (hasChurchSupport && noble.cardColor == GenericNoble.Color.white)
+            if (hasChurchSupport && noble.cardColor == GenericNoble.Color.blue)
             {
                 score += noble.pointValue + 1;
             }
