@@ -33,7 +33,12 @@ public class ConnectionPoint
 	public static void CheckInput(IAsyncResult readerResult){
 		var readerState = (ConnectionReaderState)readerResult.AsyncState;
 		var connectedTo = readerState.workSocket;
-		int bytesRead = connectedTo.EndReceive (readerResult);
+		int bytesRead;
+		try {
+			bytesRead = connectedTo.EndReceive (readerResult);
+		} catch (Exception e) when (e is SocketException || e is ObjectDisposedException) {
+			return; // closed here or by the peer: stop reading
+		}
 		
 		string message = string.Empty;
 		int splitPoint = -1;
@@ -46,18 +51,27 @@ public class ConnectionPoint
 			message = readerState.sBuilder.ToString ();
 			UnityEngine.Debug.Log(message);
 			splitPoint = message.IndexOf ('#');
-			if (splitPoint > -1) {
+			while (splitPoint > -1) {
 				spliceLength = splitPoint + 1;
-				message = message.Substring (0, spliceLength);
 				readerState.sBuilder.Remove (0, spliceLength);
-				readerState.toSendDataTo.SendIn (message);
+				readerState.toSendDataTo.SendIn (message.Substring (0, spliceLength));
+				message = message.Substring (spliceLength);
+				splitPoint = message.IndexOf ('#');
 			}
+		} else {
+			return; // the peer closed the connection
 		}
-		connectedTo.BeginReceive (readerState.inputBuffer, 0, readerState.bufferSize, 0, new AsyncCallback (CheckInput), readerState);
+		try {
+			connectedTo.BeginReceive (readerState.inputBuffer, 0, readerState.bufferSize, 0, new AsyncCallback (CheckInput), readerState);
+		} catch (ObjectDisposedException) {
+		}
 	}
 	public static void CheckOutput(IAsyncResult writerResult){
 		var connectedTo = (Socket)writerResult.AsyncState;
-		connectedTo.EndSend (writerResult);
+		try {
+			connectedTo.EndSend (writerResult);
+		} catch (Exception e) when (e is SocketException || e is ObjectDisposedException) {
+		}
 	}
 
 

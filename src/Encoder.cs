@@ -25,13 +25,14 @@ public class Encoder : MonoBehaviour
 	private static string[] decodedString = new string[1]{string.Empty};
 	private static List<ConnectionPoint> connections = new List<ConnectionPoint>();
 	
-	private Queue<string> inputQueue = new Queue<string>();
+	private Queue<string[]> inputQueue = new Queue<string[]>();
 	private List<string> buildDeck = new List<string>();
 	
 	void Update(){
 		while(inputQueue.Count != 0)
 		{
-			NetworkToken networkCommand = (NetworkToken)Enum.Parse(typeof(NetworkToken), inputQueue.Dequeue());
+			lock (inputQueue) { decodedString = inputQueue.Dequeue(); }
+			NetworkToken networkCommand = (NetworkToken)Enum.Parse(typeof(NetworkToken), decodedString[0]);
 			string tempHolder = string.Empty;
 			switch(networkCommand)
 			{
@@ -223,8 +224,8 @@ public class Encoder : MonoBehaviour
 	}
 
 	public void SendIn(string input){
-		decodedString = input.Substring (0, input.Length - 1).Split (' ');
-		inputQueue.Enqueue (decodedString [0]);
+		// Runs on the socket's thread; each message is queued with its own words.
+		lock (inputQueue) { inputQueue.Enqueue (input.Substring (0, input.Length - 1).Split (' ')); }
 		Debug.Log ("SendIn: " + input);
 	}
 }

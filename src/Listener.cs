@@ -35,7 +35,13 @@ public class Listener
 
 	public static void SetupConnection(IAsyncResult waitingListener){
 		var tSocket = (Socket)waitingListener.AsyncState;
-		ConnectionPoint newConnection = new ConnectionPoint(listenerEncoder, tSocket.EndAccept (waitingListener), bufferSize);
+		Socket accepted;
+		try {
+			accepted = tSocket.EndAccept (waitingListener);
+		} catch (Exception e) when (e is SocketException || e is ObjectDisposedException) {
+			return; // TurnOff closed the listening socket
+		}
+		ConnectionPoint newConnection = new ConnectionPoint(listenerEncoder, accepted, bufferSize);
 		if (Listener.isOn) {
 			listenerBlocker.Set ();
 		}

@@ -1,0 +1,140 @@
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+public class LobbyTests : Play
+{
+    private Socket listening;
+
+    public override void Dispose()
+    {
+        listening?.Close();
+        base.Dispose();
+    }
+
+    private static string[] PlayerList()
+    {
+        GameObject list = GameObject.Find("PlayerList");
+        return list == null ? new string[0] : list.transform.Cast<Transform>().Select(entry => entry.GetChild(0).GetComponent<UnityEngine.UI.Text>().text).ToArray();
+    }
+
+    [Fact]
+    public void HostOpensTheLobbyOnThisMachinesAddress()
+    {
+        int port = Host("Alice");
+
+        Assert.Equal(Dns.GetHostEntry(Dns.GetHostName()).AddressList[0].ToString(), Text("AddressText"));
+        Assert.Equal(new[] { "Alice" }, PlayerList());
+        Assert.True(CanClick("StartButton"));
+        using Socket probe = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        probe.Connect(IPAddress.Parse(Text("AddressText")), port);
+        NoExceptions();
+    }
+
+    [Fact]
+    public void PeerJoinsTheHostsLobby()
+    {
+        PeerJoins(Host("Alice"), "Bob");
+
+        Assert.Equal(new[] { "Alice", "Bob" }, PlayerList());
+        NoExceptions();
+    }
+
+    [Fact]
+    public void JoinerListsBothNamesAndLoadsTheBoardOnStart()
+    {
+        listening = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        listening.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+        listening.Listen(1);
+        Click("JoinMenuButton");
+        Type("JoinNameField", "Bob");
+        Type("AddressField", "127.0.0.1");
+        Type("PortField", ((IPEndPoint)listening.LocalEndPoint).Port.ToString());
+        Click("JoinButton");
+        peer = listening.Accept();
+        Assert.Equal("PlayerJoin Bob", WaitFor("PlayerJoin"));
+
+        // Several messages in one read, as the host sends them.
+        peer.Send(Encoding.ASCII.GetBytes("SyncPlayerQueue Alice#SyncPlayerQueue Alice Bob#"));
+        Until(() => PlayerList().Length == 2, "the lobby");
+        Assert.Equal(new[] { "Alice", "Bob" }, PlayerList());
+        Assert.False(CanClick("StartButton"));
+
+        // Each message runs with its own words.
+        peer.Send(Encoding.ASCII.GetBytes("SyncPlayerQueue Alice Bob#StartGame #"));
+        Until(() => GameObject.Find("HandContent") != null, "the board");
+        Frames();
+        Assert.Equal(new[] { "AfterYou", "BribedGuards2", "ChurchSupport2", "CivicPride2", "CivicSupport2" }, Cards("HandContent"));
+        Assert.Equal(5, Cards("OpponentHand").Length);
+        Assert.Equal("Alice", Text("OpponentName"));
+        Assert.False(CanClick("EndTurnButton"));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void JoinMistakesAreShownOrLogged()
+    {
+        Click("JoinMenuButton");
+        Type("JoinNameField", "Bob");
+        Type("PortField", "4000");
+        foreach (string address in new[] { "1.2.3", "1.2.3.x" })
+        {
+            Type("AddressField", address);
+            Click("JoinButton");
+            Assert.Equal("Invalid IP address", Script<UnityEngine.UI.InputField>("AddressField").text);
+        }
+        Type("AddressField", "127.0.0.1");
+        Type("PortField", "12");
+        Click("JoinButton");
+        Assert.Equal("Invalid port number", Script<UnityEngine.UI.InputField>("PortField").text);
+
+        Socket unused = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        unused.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+        int port = ((IPEndPoint)unused.LocalEndPoint).Port;
+        unused.Close();
+        Type("PortField", port.ToString());
+        Click("JoinButton");
+        Until(() => FrameDriver.Log.Contains("Connection to Host Failed"), "the failed connection");
+        Frames();
+        Assert.Null(GameObject.Find("Lobby"));
+        Assert.NotNull(GameObject.Find("JoinMenu"));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void HostStartsAGameWithThePeer()
+    {
+        StartTwoPlayerGame();
+
+        Assert.Equal(new[] { "AfterYou2", "BribedGuards", "ChurchSupport", "CivicPride", "CivicSupport" }, Cards("HandContent"));
+        Assert.Equal(5, Cards("OpponentHand").Length);
+        Assert.Equal("Bob", Text("OpponentName"));
+        Assert.Equal("Cards In Hand: 5", Text("OpponentCardsInHand"));
+        Assert.Equal("Score: 0", Text("OpponentScore"));
+        Assert.Equal(6, Cards("QueueFrontHalf").Length);
+        Assert.Equal(6, Cards("QueueBackHalf").Length);
+        Assert.Equal("1 / 3", Text("ActualDay"));
+        Assert.True(CanClick("EndTurnButton"));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void BackInTheHostsLobbyStopsListeningAndShowsTheMainMenu()
+    {
+        int port = Host("Alice");
+        PeerJoins(port, "Bob");
+        Transform playerList = GameObject.Find("PlayerList").transform;
+        Click("LobbyBackButton");
+
+        Assert.NotNull(GameObject.Find("MainMenu"));
+        Assert.Null(GameObject.Find("Lobby"));
+        Assert.Equal(0, playerList.childCount);
+        Assert.Equal(0, peer.Receive(new byte[16]));
+        Frames(10);
+        Click("HostMenuButton");
+        NoExceptions();
+    }
+}
