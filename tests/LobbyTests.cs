@@ -137,4 +137,30 @@ public class LobbyTests : Play
         Click("HostMenuButton");
         NoExceptions();
     }
+
+    [Fact]
+    public void LobbyAndMenuControls()
+    {
+        Click("JoinMenuButton");
+        Click("JoinBackButton");
+        Assert.Null(GameObject.Find("JoinMenu"));
+        Host("Alice");
+        string address = Text("AddressText");
+
+        Click("HideAddressToggle");
+        Assert.Equal(new string('*', address.Length), Text("AddressText"));
+        Click("HideAddressToggle");
+        Assert.Equal(address, Text("AddressText"));
+
+        ConnectionPoint.connectionLostReport.SetActive(true);
+        Frames();
+        Click("ConnectionLostButton");
+        Assert.Null(GameObject.Find("Lobby"));
+        Assert.Null(GameObject.Find("ConnectionLostReport"));
+        Assert.NotNull(GameObject.Find("MainMenu"));
+
+        Click("QuitButton");
+        Assert.True(FrameDriver.QuitRequested);
+        NoExceptions();
+    }
 }
