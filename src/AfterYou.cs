@@ -14,9 +14,8 @@ public class AfterYou : GenericAction
         gameLogic = GameObject.Find("GameLogic");
         canPlay = GameObject.Find("CanPlayActions");
         boardReferences = GameObject.Find("BoardReferences");
-        // Any click on this card ends the game through EndGame, not only a click made while
-        // playing it.
-        gameObject.GetComponent<Button>().onClick.AddListener(() => SendMessage());
+        // Hides GenericAction.Awake, so it hands a click on the card on as that does.
+        gameObject.GetComponent<Button>().onClick.AddListener(() => AddToArgs());
         // Moving to first sibling puts this card first among its parent's children as soon as
         // Awake runs.
         this.transform.SetAsFirstSibling();

@@ -15,9 +15,6 @@ public class CivicSupport : GenericAction {
         this.gameLogic = GameObject.Find("GameLogic");
         this.canPlay = GameObject.Find("CanPlayActions");
         this.boardReferences = GameObject.Find("BoardReferences");
-        // When the card on the table is clicked, it is passed as an argument to the last played
-        // action.
-        this.gameObject.GetComponent<Button>().onClick.AddListener(() => AddToCardArgs());
     }
 
     // Update is called once per frame

@@ -134,6 +134,9 @@ public class Encoder : MonoBehaviour
 				}
 				messageInHandler.GetComponent<MessageInHandler>().DrewAction();
 				break;
+			case NetworkToken.DiscardedAction:
+				messageInHandler.GetComponent<MessageInHandler>().DiscardedAction(int.Parse(decodedString[1]));
+				break;
 			case NetworkToken.PlayedAction:
 				string actionPlayed = decodedString[1];
 				string[] argsToPass = new string[decodedString.Length - 2];

@@ -63,6 +63,12 @@ public abstract class GenericAction : MonoBehaviour, IDragHandler, IBeginDragHan
         
     }
 
+    // Hands a click on the card on to the card or noble waiting for arguments.
+    void Awake()
+    {
+        gameObject.GetComponent<Button>().onClick.AddListener(() => AddToArgs());
+    }
+
     // Start is called before the first frame update
     void Start()
     {
@@ -82,8 +88,14 @@ public abstract class GenericAction : MonoBehaviour, IDragHandler, IBeginDragHan
     //Used for cards that can only take one argument/choice. Adds an element to the queue in cards.
     public virtual void AddToArgs()
     {
-        // Routes a clicked noble to the card waiting for arguments, not to this object.
-        gameLogic.GetComponent<GameLogic>().lastPlayedAction.GetComponent<GenericAction>().AddArgAndSendIfReady(this.gameObject);
+        // Routes a clicked card to the card, or the noble, waiting for arguments, not to this object.
+        GameObject waiting = gameLogic.GetComponent<GameLogic>().lastPlayedAction;
+        if (waiting.GetComponent<GenericNoble>() != null)
+        {
+            waiting.GetComponent<GenericNoble>().AddArgAndSendIfReady(this.gameObject);
+            return;
+        }
+        waiting.GetComponent<GenericAction>().AddArgAndSendIfReady(this.gameObject);
     }
 
     //Turns on argument taking mode. In this mode, nobles can be selected as arguments for cards.

@@ -86,6 +86,9 @@ public class GenericNoble : MonoBehaviour
     /// </summary>
     public void AddToCardArgs()
     {
+        // Looked up here, as subclasses that hide Start never look up GameLogic, which lives in
+        // the other scene.
+        gameLogic = GameObject.Find("GameLogic");
         gameLogic.GetComponent<GameLogic>().lastPlayedAction.GetComponent<GenericAction>().AddArgAndSendIfReady(gameObject);
     }
 }

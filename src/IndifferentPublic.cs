@@ -15,8 +15,6 @@ public class IndifferentPublic : GenericAction {
         this.gameLogic = GameObject.Find("GameLogic");
         this.canPlay = GameObject.Find("CanPlayActions");
         this.boardReferences = GameObject.Find("BoardReferences");
-        // When clicked, the card is passed as an argument to the last played action.
-        this.gameObject.GetComponent<Button>().onClick.AddListener(() => AddToCardArgs());
     }
 
     // Update is called once per frame

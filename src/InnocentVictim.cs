@@ -18,22 +18,28 @@ public class InnocentVictim : GenericNoble
         boardReferences = GameObject.Find("BoardReferences");
         cancelButton = GameObject.Find("CancelInputButton");
         endTurnButton = GameObject.Find("EndTurnButton");
+        messageOutHandler = GameObject.Find("MessageOutHandler");
+        gameLogic = GameObject.Find("GameLogic");
     }
 
     public override void Collect()
     {
         boardReferences.GetComponent<BoardReferences>().playerHand.GetComponent<Hand>().HighlightAll();
-        // Collected is empty, so the opponent is never told about the discarded card.
+        // A click on a hand card now reaches AddArgAndSendIfReady through lastPlayedAction.
+        gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         TakeArgModeOn();
     }
 
     public override void AddArgAndSendIfReady(GameObject cardArg)
     {
         BoardReferences boardRefComponent = boardReferences.GetComponent<BoardReferences>();
-        // The chosen card is reparented straight into the action discard.
-        cardArg.transform.SetParent(boardRefComponent.actionDiscard.transform);
         Hand handRef = boardRefComponent.playerHand.GetComponent<Hand>();
         handRef.UnhighlightAll();
+        // The chosen card goes to the action discard, and its index to the opponent, whose
+        // board discards the same card from its opponent hand.
+        int index = cardArg.transform.GetSiblingIndex();
+        handRef.DiscardNonRandom(index);
+        messageOutHandler.GetComponent<MessageOutHandler>().DiscardedAction(index);
         TakeArgModeOff();
     }
 

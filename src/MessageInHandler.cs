@@ -19,6 +19,7 @@ public class MessageInHandler : MonoBehaviour
 		Queue<string> tempP = gameLogic.GetComponent<GameLogic> ().players;
 		string temp = tempP.Dequeue ();
 		tempP.Enqueue (temp);
+		gameLogic.GetComponent<GameLogic> ().hasPlayedAction = false;
 		OpponentDisplay opponentDisplay = gameLogic.GetComponent<GameLogic> ().opponentDisplay.GetComponent<OpponentDisplay> ();
 		opponentDisplay.SetCards (boardReferences.GetComponent<BoardReferences> ().oppHand.transform.childCount);
 		opponentDisplay.SetScore (gameLogic.GetComponent<GameLogic> ().CalculateOpponentScore ());
@@ -76,8 +77,15 @@ public class MessageInHandler : MonoBehaviour
 		boardReferences.GetComponent<BoardReferences>().actionDeck.GetComponent<ActionDeck>().OpponentDraw();
 	}
 	
+	public void DiscardedAction(int handIndex)
+	{
+		boardReferences.GetComponent<BoardReferences>().oppHand.GetComponent<Hand>().DiscardNonRandom(handIndex);
+	}
+	
 	public void PlayedAction(string playedAction, string[] args)
 	{
+		// The opponent's play counts as played for this turn, as on its own board.
+		gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
 		Debug.Log ("playedAction: " + playedAction);
 		GameObject person = GameObject.Find(playedAction);
 		Debug.Log ("Object: " + person.name);

@@ -141,6 +141,11 @@ public class MessageOutHandler : MonoBehaviour
         encoder.GetComponent<Encoder>().EncodeAndSendOut(NetworkToken.DrewAction, null);
     }
 
+    public void DiscardedAction(int handIndex)
+    {
+        encoder.GetComponent<Encoder>().EncodeAndSendOut(NetworkToken.DiscardedAction, handIndex.ToString());
+    }
+
     /// <summary>
     /// When args is null, the message still ends with a space after the action name.
     /// </summary>

@@ -16,5 +16,6 @@ public enum NetworkToken {
     KilledNextNoble,
     DrewAction,
     PlayedAction,
-    SendChat
+    SendChat,
+    DiscardedAction
 }

@@ -487,7 +487,7 @@ public class NobleQueue : MonoBehaviour
       Transform pile = boardReferences.GetComponent<BoardReferences>().oppScorePile.transform;
       temp.SetParent(pile);
       temp.SetSiblingIndex(0);
-      temp.gameObject.GetComponent<GenericNoble>().Collect();
+      temp.gameObject.GetComponent<GenericNoble>().Collected();
     }
 
     /// <summary>

@@ -34,6 +34,17 @@ public abstract class Play : IDisposable
         Frames(2);
     }
 
+    /// <summary>Leaves this game and starts the program anew, as a second run would.</summary>
+    protected void Restart()
+    {
+        Dispose();
+        peer = null;
+        pending = string.Empty;
+        received.Clear();
+        FrameDriver.Start();
+        Frames(2);
+    }
+
     protected static void Frames(int count = 4)
     {
         for (int i = 0; i < count; i++)

@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+public class TurnTests : Play
+{
+    /// <summary>The joiner's program ends its turn: its three messages, in one read.</summary>
+    private void PeerEndsTurn()
+    {
+        peer.Send(Encoding.ASCII.GetBytes("NextTurn #DrewAction #KilledNextNoble #"));
+        Until(() => CanClick("EndTurnButton"), "the turn to come back");
+        Frames();
+    }
+
+    [Fact]
+    public void EndingATurnKillsDrawsScoresAndPassesTheTurnOnBothBoards()
+    {
+        StartTwoPlayerGame();
+        string[] line = Line();
+
+        Click("EndTurnButton");
+        Assert.Equal("NextTurn", WaitFor("NextTurn"));
+        Assert.Equal("DrewAction", WaitFor("DrewAction"));
+        Assert.Equal("KilledNextNoble", WaitFor("KilledNextNoble"));
+        Assert.Equal(new[] { line[0] }, Cards("PlayerScorePile"));
+        Assert.Equal(6, Cards("HandContent").Length);
+        Assert.Equal("Score: 2", Text("PlayerScoreDisplay"));
+        Assert.False(CanClick("EndTurnButton"));
+
+        string front = Line()[0];
+        PeerEndsTurn();
+        Assert.Equal(new[] { front }, Cards("OpponentScorePile"));
+        Assert.Equal(6, Cards("OpponentHand").Length);
+        Assert.True(CanClick("EndTurnButton"));
+        NoExceptions();
+    }
+
+    /// <summary>A fresh two-player game with the noble at the front, collected by the host or by the peer.</summary>
+    private void Collect(string noble, bool byHost)
+    {
+        Restart();
+        StartTwoPlayerGame();
+        if (byHost)
+        {
+            Put(noble, "QueueFrontHalf", 0);
+            Click("EndTurnButton");
+            WaitFor("KilledNextNoble");
+        }
+        else
+        {
+            Click("EndTurnButton");
+            WaitFor("KilledNextNoble");
+            Put(noble, "QueueFrontHalf", 0);
+            peer.Send(Encoding.ASCII.GetBytes("NextTurn #DrewAction #KilledNextNoble #"));
+            Until(() => Cards("OpponentScorePile").Contains(noble), noble + " in the opponent's pile");
+        }
+        Frames();
+    }
+
+    [Fact]
+    public void CollectedNoblesActForTheCollectorAndMirrorOnTheOtherBoard()
+    {
+        Collect("Lady", byHost: true);
+        Assert.Equal(7, Cards("HandContent").Length);
+        Collect("Lady", byHost: false);
+        Assert.Equal(7, Cards("OpponentHand").Length);
+        Assert.Equal(6, Cards("HandContent").Length);
+
+        foreach (bool byHost in new[] { true, false })
+        {
+            Collect("Fast Noble", byHost);
+            string[] pile = Cards(byHost ? "PlayerScorePile" : "OpponentScorePile");
+            Assert.Equal(2, pile.Length);
+            Assert.Equal("Fast Noble", pile[1]);
+
+            Collect("General", byHost);
+            Assert.Equal(13, Line().Length);
+
+            Collect("Robespierre", byHost);
+            Assert.Equal("2 / 3", Text("ActualDay"));
+            Assert.Equal(12, Line().Length);
+            Assert.Equal(6, Cards("QueueFrontHalf").Length);
+        }
+
+        Collect("Innocent Victim", byHost: true);
+        Assert.False(CanClick("EndTurnButton"));
+        Click("ChurchSupport");
+        Assert.Equal("DiscardedAction 2", WaitFor("DiscardedAction"));
+        Assert.Equal("ChurchSupport", Cards("ActionDiscardPile")[0]);
+        Assert.DoesNotContain("ChurchSupport", Cards("HandContent"));
+        Assert.DoesNotContain(Cards("HandContent"), card => CanClick(card));
+        PeerEndsTurn();
+
+        Collect("Innocent Victim", byHost: false);
+        Send("DiscardedAction 2");
+        Until(() => Cards("OpponentHand").Length == 5, "the opponent's discard");
+        Assert.Equal(new[] { "ChurchSupport2" }, Cards("ActionDiscardPile"));
+        NoExceptions();
+    }
+
+    [Fact]
+    public void MasterSpyStepsBackOnBothBoardsOnceAnActionIsPlayed()
+    {
+        StartTwoPlayerGame();
+        Put("Master Spy", "QueueFrontHalf", 1);
+        Drag("ChurchSupport", "PlayerPersistentEffects");
+        Assert.Equal("PlayedAction ChurchSupport", WaitFor("PlayedAction"));
+        string[] played = Line();
+        Assert.Equal("Master Spy", played.Last());
+
+        Restart();
+        StartTwoPlayerGame();
+        Put("Master Spy", "QueueFrontHalf", 1);
+        Send("PlayedAction ChurchSupport2 ");
+        Until(() => Cards("OpponentPersistentEffects").Length == 1, "the opponent's play");
+        Frames();
+        Assert.Equal(played, Line());
+        NoExceptions();
+    }
+}
