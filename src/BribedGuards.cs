@@ -30,9 +30,9 @@ public class BribedGuards : GenericAction
     public override void PlayAction(string[] args = null)
     {
         NobleQueue script = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
-        // A target of the noble count moves the front noble past the last position. With 5 nobles
-        // the call is MoveNobleFromTo(0, 5).
-        script.MoveNobleFromTo(0, script.GetNobleCount());
+        // The last index is the noble count less one. With 5 nobles the call is
+        // MoveNobleFromTo(0, 4).
+        script.MoveNobleFromTo(0, script.GetNobleCount() - 1);
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, null);
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = this.gameObject;
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
@@ -43,7 +43,7 @@ public class BribedGuards : GenericAction
     {
         NobleQueue script = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
         // Mirrors PlayAction, using this client's own noble count.
-        script.MoveNobleFromTo(0, script.GetNobleCount());
+        script.MoveNobleFromTo(0, script.GetNobleCount() - 1);
         SendToDiscard();
     }
 }

@@ -24,6 +24,15 @@ public class Escape : GenericAction
 
     public override void PlayAction(string[] args = null)
     {
+        // The seed goes with the message, so the receiver discards and shuffles the same nobles.
+        int seed = Random.Range(0, int.MaxValue);
+        messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, seed.ToString());
+        Flee(seed);
+    }
+
+    private void Flee(int seed)
+    {
+        Random.InitState(seed);
         // Discard 2 at random but no more than the discard.
         NobleQueue nobleQueue = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
         int max = nobleQueue.GetNobleCount();
@@ -49,13 +58,13 @@ public class Escape : GenericAction
         }
         
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
-        // The queue order is read but never sent, and ActionPlayed does nothing, so the receiver's
-        // line is not changed.
         string orderStr = nobleQueue.GetQueueOrder();
     }
 
     public override void ActionPlayed(string[] args = null)
     {
-        // NOT DOING ANYTHING
+        int.TryParse(args[0], out int seed);
+        Flee(seed);
+        SendToDiscard();
     }
 }

@@ -40,8 +40,9 @@ public class ForwardMarch : GenericAction
     {
         NobleQueue script = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
         int index = script.GetOverallIndex(cardArg);
-        // Sends one index, but ActionPlayed reads args[1], and no local move happens here.
+        // Sends the index of the chosen Palace Guard, which goes to the front of the line.
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, index.ToString());
+        script.MoveNobleFromTo(index, 0);
         script.UnhighlightAll();
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
         TakeArgModeOff();
@@ -52,11 +53,9 @@ public class ForwardMarch : GenericAction
     public override void ActionPlayed(string[] args = null)
     {
         int.TryParse(args[0], out int index);
-        // Reads a second argument that this card's own AddArgAndSendIfReady does not send.
-        int.TryParse(args[1], out int index2);
         NobleQueue script = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
 
-        script.MoveNobleFromTo(index, index2);
+        script.MoveNobleFromTo(index, 0);
         SendToDiscard();
     }
 }

@@ -31,9 +31,12 @@ public class MassConfusion : GenericAction
     {
         GameObject queue = boardReferences.GetComponent<BoardReferences>().nobleQueue;
         NobleQueue script = queue.GetComponent<NobleQueue>();
-        // Runs locally first; the opponent runs its own shuffle when it gets the message.
+        // Runs locally first; the opponent runs its own shuffle, from the same seed, when it gets
+        // the message.
+        int seed = Random.Range(0, int.MaxValue);
+        Random.InitState(seed);
         script.ShuffleLineIntoDeck();
-        messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, null);
+        messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, seed.ToString());
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = this.gameObject;
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }
@@ -41,8 +44,10 @@ public class MassConfusion : GenericAction
     //When an action has been played by another player, update own noble line.
     public override void ActionPlayed(string[] args = null)
     {
-        // Each client shuffles on its own, and this handler does not call SendToDiscard.
+        int.TryParse(args[0], out int seed);
+        Random.InitState(seed);
         boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().ShuffleLineIntoDeck();
+        SendToDiscard();
     }
 
 

@@ -25,16 +25,20 @@ public class MillinginLine : GenericAction {
 
     public override void PlayAction(string[] args = null) {
         NobleQueue nobleQueue = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
-        // Only the card name is sent; no arguments are needed.
-        this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, null);
+        // The seed goes with the name, so both boards shuffle the front alike.
+        int seed = Random.Range(0, int.MaxValue);
+        this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, seed.ToString());
+        Random.InitState(seed);
+        nobleQueue.RandomizeRange(0, 4);
         nobleQueue.UnhighlightAll();
         this.gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }
 
     public override void ActionPlayed(string[] args=null) {
-        // The shuffle is only run here on receipt, with range 0 to 4; each copy shuffles on its
-        // own, so the two orders may differ.
+        int.TryParse(args[0], out int seed);
+        Random.InitState(seed);
         this.boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().RandomizeRange(0, 4);
+        SendToDiscard();
     }
 
 }

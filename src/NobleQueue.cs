@@ -249,8 +249,7 @@ public class NobleQueue : MonoBehaviour
       else
       {
         nobleToAdd.transform.SetParent(QueueBackHalf.transform);
-        // Here index is used as given, not offset by FRONTSIZE as the moves below do.
-        nobleToAdd.transform.SetSiblingIndex(index);
+        nobleToAdd.transform.SetSiblingIndex(index - FRONTSIZE);
       }
     }
 
@@ -301,8 +300,7 @@ public class NobleQueue : MonoBehaviour
     }
 
     /// <summary>
-    /// Unlike MoveNobleFromTo, front positions here start at 1 (1 to FRONTSIZE), while back
-    /// positions are offset by FRONTSIZE without subtracting 1.
+    /// Positions count from 0 across both halves, as in MoveNobleFromTo.
     /// </summary>
     public void SwitchNobles(int fromIndex, int toIndex)
     {
@@ -310,33 +308,33 @@ public class NobleQueue : MonoBehaviour
       {
           // Both cards are fetched before either moves, since the first SetSiblingIndex shifts the
           // others' positions.
-          if (fromIndex <= FRONTSIZE && toIndex <= FRONTSIZE)
+          if (fromIndex < FRONTSIZE && toIndex < FRONTSIZE)
           {
-            GameObject childOfInterest1 = QueueFrontHalf.transform.GetChild(fromIndex-1).gameObject;
-            GameObject childOfInterest2 = QueueFrontHalf.transform.GetChild(toIndex-1).gameObject;
-            childOfInterest1.transform.SetSiblingIndex(toIndex - 1);
-            childOfInterest2.transform.SetSiblingIndex(fromIndex - 1);
+            GameObject childOfInterest1 = QueueFrontHalf.transform.GetChild(fromIndex).gameObject;
+            GameObject childOfInterest2 = QueueFrontHalf.transform.GetChild(toIndex).gameObject;
+            childOfInterest1.transform.SetSiblingIndex(toIndex);
+            childOfInterest2.transform.SetSiblingIndex(fromIndex);
             return;
           }
-          else if (fromIndex <= FRONTSIZE && toIndex > FRONTSIZE)
+          else if (fromIndex < FRONTSIZE && toIndex >= FRONTSIZE)
           {
-            GameObject childOfInterest1 = QueueFrontHalf.transform.GetChild(fromIndex - 1).gameObject;
+            GameObject childOfInterest1 = QueueFrontHalf.transform.GetChild(fromIndex).gameObject;
             GameObject childOfInterest2 = QueueBackHalf.transform.GetChild(toIndex - FRONTSIZE).gameObject;
             childOfInterest2.transform.SetParent(QueueFrontHalf.transform);
-            childOfInterest2.transform.SetSiblingIndex(fromIndex - 1);
+            childOfInterest2.transform.SetSiblingIndex(fromIndex);
 
             childOfInterest1.transform.SetParent(QueueBackHalf.transform);
             childOfInterest1.transform.SetSiblingIndex(toIndex - FRONTSIZE);
           }
-          else if (fromIndex > FRONTSIZE && toIndex <= FRONTSIZE)
+          else if (fromIndex >= FRONTSIZE && toIndex < FRONTSIZE)
           {
             GameObject childOfInterest1 = QueueBackHalf.transform.GetChild(fromIndex - FRONTSIZE).gameObject;
-            GameObject childOfInterest2 = QueueFrontHalf.transform.GetChild(toIndex - 1).gameObject;
+            GameObject childOfInterest2 = QueueFrontHalf.transform.GetChild(toIndex).gameObject;
             childOfInterest2.transform.SetParent(QueueBackHalf.transform);
             childOfInterest2.transform.SetSiblingIndex(fromIndex - FRONTSIZE);
 
             childOfInterest1.transform.SetParent(QueueFrontHalf.transform);
-            childOfInterest1.transform.SetSiblingIndex(toIndex-1);
+            childOfInterest1.transform.SetSiblingIndex(toIndex);
           }
           else
           {
@@ -362,15 +360,14 @@ public class NobleQueue : MonoBehaviour
         if (i < FRONTSIZE)
 				{
           frontChildren++;
-          temp = QueueFrontHalf.transform.GetChild(i).gameObject;
-          // The noble leaves its half, so later GetChild calls in this loop see positions shifted
-          // down by one.
+          // The noble leaves its half, so the next one to take moves up to the same position.
+          temp = QueueFrontHalf.transform.GetChild(fromIndex).gameObject;
           temp.transform.SetParent(transform);
         }
 				else if (i >= FRONTSIZE)
 				{
           backChildren++;
-          temp = QueueBackHalf.transform.GetChild(i - FRONTSIZE).gameObject;
+          temp = QueueBackHalf.transform.GetChild(Mathf.Max(fromIndex, FRONTSIZE) - FRONTSIZE).gameObject;
           temp.transform.SetParent(transform);
         }
       }
@@ -386,17 +383,20 @@ public class NobleQueue : MonoBehaviour
         tempB.transform.SetSiblingIndex(j);
       }
 
+      // Each put-back takes the card at child index 2 out again, and puts it where a card was
+      // taken from.
       for (int i = 0; i < frontChildren; i ++)
 			{
-        transform.GetChild(i+2).SetParent(QueueFrontHalf.transform);
+        temp = transform.GetChild(2).gameObject;
+        temp.transform.SetParent(QueueFrontHalf.transform);
+        temp.transform.SetSiblingIndex(fromIndex + i);
       }
 
       for (int i = 0; i < backChildren; i++)
 			{
-        temp = transform.GetChild(i + 2).gameObject;
+        temp = transform.GetChild(2).gameObject;
         temp.transform.SetParent(QueueBackHalf.transform);
-        // Each returned card goes to the back's head, so later ones end up ahead of earlier ones.
-        temp.transform.SetAsFirstSibling();
+        temp.transform.SetSiblingIndex(Mathf.Max(fromIndex, FRONTSIZE) - FRONTSIZE + i);
       }
     }
 
@@ -462,8 +462,27 @@ public class NobleQueue : MonoBehaviour
     }
     
 
+    /// <summary>
+    /// The line goes back into the noble deck, the deck is shuffled, and a line of the same size
+    /// is dealt again.
+    /// </summary>
     public void ShuffleLineIntoDeck()
     {
+      NobleDeck deck = boardReferences.GetComponent<BoardReferences>().nobleDeck.GetComponent<NobleDeck>();
+      int count = GetNobleCount();
+      foreach (Transform child in transform)
+      {
+        foreach (Transform ca in child)
+        {
+          ca.SetParent(deck.transform);
+          ca.localScale = new Vector3(0, 0, 0);
+        }
+      }
+      deck.Shuffle();
+      for (int i = 0; i < count; i++)
+      {
+        deck.DealTopNobleToQueue();
+      }
     }
 
 

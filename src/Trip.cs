@@ -48,6 +48,7 @@ public class Trip : GenericAction
         nobleQueue.MoveNobleFromTo(idx, idx + 1);
         nobleQueue.UnhighlightAll();
         TakeArgModeOff();
+        gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }
 
     public override void ActionPlayed(string[] args = null)
