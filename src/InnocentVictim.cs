@@ -28,6 +28,8 @@ public class InnocentVictim : GenericNoble
         // A click on a hand card now reaches AddArgAndSendIfReady through lastPlayedAction.
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         TakeArgModeOn();
+        // The discard is not optional, and Cancel would put this noble in the hand.
+        cancelButton.GetComponent<Button>().interactable = false;
     }
 
     public override void AddArgAndSendIfReady(GameObject cardArg)
