@@ -5,8 +5,8 @@ public class ForcedBreak : GenericAction
     // Start is called before the first frame update
     void Start()
     {
-        // Forced Break makes the opponent discard one card at random; the discard happens on their
-        // side, when they receive the message.
+        // Forced Break makes the opponent discard one card at random; this side picks it and sends
+        // its index, and both sides discard it.
         cardName = "Forced Break";
         messageInHandler = GameObject.Find("MessageInHandler");
         messageOutHandler = GameObject.Find("MessageOutHandler");
@@ -23,17 +23,20 @@ public class ForcedBreak : GenericAction
 
     public override void PlayAction(string[] args = null)
     {
-        // The move is only announced here; the local player's hand is untouched.
-        messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, null);
+        Hand oppHand = boardReferences.GetComponent<BoardReferences>().oppHand.GetComponent<Hand>();
+        int index = Random.Range(0, oppHand.transform.childCount);
+        oppHand.DiscardNonRandom(index);
+        SendToDiscard();
+        messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, index.ToString());
+        gameLogic.GetComponent<GameLogic>().opponentDisplay.GetComponent<OpponentDisplay>().SetCards(oppHand.transform.childCount);
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }
 
     public override void ActionPlayed(string[] args = null)
     {
-        // Runs on the receiving side, so the random pick is made from our own hand and is never
-        // sent back.
-        boardReferences.GetComponent<BoardReferences>().playerHand.GetComponent<Hand>().DiscardRandom();
+        int.TryParse(args[0], out int index);
+        boardReferences.GetComponent<BoardReferences>().playerHand.GetComponent<Hand>().DiscardNonRandom(index);
 
         // Actually send to discard this has to be done to make sure that our card becomes the last played action after hand discard
         SendToDiscard();

@@ -25,6 +25,10 @@ public abstract class GenericAction : MonoBehaviour, IDragHandler, IBeginDragHan
     /// Parent when the drag began, so a rejected drop can put the card back.
     /// </summary>
     public Transform startParent = null;
+    /// <summary>
+    /// Index in startParent when the drag began, so a card that comes back keeps its place.
+    /// </summary>
+    public int startIndex;
 
     [SerializeField] public GameObject destination = null;
     [SerializeField] public GameObject messageInHandler = null;
@@ -131,6 +135,7 @@ public abstract class GenericAction : MonoBehaviour, IDragHandler, IBeginDragHan
         // Recorded even when the drag is refused, so OnDrag and OnEndDrag test the same start
         // parent.
         startParent = transform.parent;
+        startIndex = transform.GetSiblingIndex();
 
         // Only cards in the hand drag, and only while play is allowed.
         if(canPlay.GetComponent<CanPlayActions>().canPlay && startParent == boardReferences.GetComponent<BoardReferences>().playerHand.transform) {
@@ -175,7 +180,7 @@ public abstract class GenericAction : MonoBehaviour, IDragHandler, IBeginDragHan
         else
         {
             transform.SetParent(startParent);
-            transform.SetSiblingIndex(0);
+            transform.SetSiblingIndex(startIndex);
         }
     }
 }

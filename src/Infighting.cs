@@ -31,10 +31,10 @@ public class Infighting : GenericAction
     }
 
     /// <summary>
-    /// Receiving Infighting changes nothing on this side, and the card is not sent to discard.
+    /// Receiving Infighting changes nothing on this side but the card, which goes to the discard.
     /// </summary>
     public override void ActionPlayed(string[] args = null)
     {
-
+        SendToDiscard();
     }
 }

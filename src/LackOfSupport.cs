@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Card that, on receipt, discards a chosen card from the local player's hand.
+/// Card that discards a card chosen from the opponent's hand, on both boards.
 /// </summary>
 public class LackOfSupport : GenericAction {
     
@@ -21,13 +21,29 @@ public class LackOfSupport : GenericAction {
     }
 
     public override void PlayAction(string[] args = null) {
-        
+        this.boardReferences.GetComponent<BoardReferences>().oppHand.GetComponent<Hand>().HighlightAll();
+        this.gameLogic.GetComponent<GameLogic>().lastPlayedAction = this.gameObject;
+        TakeArgModeOn();
+    }
+
+    public override void AddArgAndSendIfReady(GameObject cardArg) {
+        Hand oppHand = this.boardReferences.GetComponent<BoardReferences>().oppHand.GetComponent<Hand>();
+        int index = cardArg.transform.GetSiblingIndex();
+        oppHand.UnhighlightAll();
+        oppHand.DiscardNonRandom(index);
+        // This card goes back on top of the discard, as on the receiving board.
+        SendToDiscard();
+        this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, index.ToString());
+        this.gameLogic.GetComponent<GameLogic>().opponentDisplay.GetComponent<OpponentDisplay>().SetCards(oppHand.transform.childCount);
+        this.gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
+        TakeArgModeOff();
     }
 
     public override void ActionPlayed(string[] args=null) {
-        // The hand index comes from the message handler rather than args; a failed parse gives 0.
-        int.TryParse(this.messageInHandler.GetComponent<MessageInHandler>().arg1, out int index);
+        // A failed parse gives 0.
+        int.TryParse(args[0], out int index);
         this.boardReferences.GetComponent<BoardReferences>().playerHand.GetComponent<Hand>().DiscardNonRandom(index);
+        SendToDiscard();
     }
 
 }

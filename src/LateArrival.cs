@@ -1,13 +1,15 @@
 using UnityEngine;
 
 /// <summary>
-/// Card whose play and replay do nothing in this class.
+/// Card whose play and replay only pass the card to the other board.
 /// </summary>
 public class LateArrival : GenericAction {
     
     // Start is called before the first frame update
     void Start() {
         this.cardName = "Late Arrival";
+        this.messageOutHandler = GameObject.Find("MessageOutHandler");
+        this.gameLogic = GameObject.Find("GameLogic");
     }
 
     // Update is called once per frame
@@ -16,9 +18,12 @@ public class LateArrival : GenericAction {
     }
 
     public override void PlayAction(string[] args = null) {
-        
+        // The effect is not known; the card passes to the other board, which takes it out of the hand.
+        this.gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
+        this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, null);
+        this.gameLogic.GetComponent<GameLogic>().lastPlayedAction = this.gameObject;
     }
     public override void ActionPlayed(string[] args=null) {
-        
+        SendToDiscard();
     }
 }

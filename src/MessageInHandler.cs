@@ -75,11 +75,18 @@ public class MessageInHandler : MonoBehaviour
 	public void DrewAction()
 	{
 		boardReferences.GetComponent<BoardReferences>().actionDeck.GetComponent<ActionDeck>().OpponentDraw();
+		UpdateOpponentCards();
+	}
+
+	private void UpdateOpponentCards()
+	{
+		gameLogic.GetComponent<GameLogic>().opponentDisplay.GetComponent<OpponentDisplay>().SetCards(boardReferences.GetComponent<BoardReferences>().oppHand.transform.childCount);
 	}
 	
 	public void DiscardedAction(int handIndex)
 	{
 		boardReferences.GetComponent<BoardReferences>().oppHand.GetComponent<Hand>().DiscardNonRandom(handIndex);
+		UpdateOpponentCards();
 	}
 	
 	public void PlayedAction(string playedAction, string[] args)
@@ -97,6 +104,7 @@ public class MessageInHandler : MonoBehaviour
 		}
 		GenericAction action = (GenericAction)person.GetComponent(playedAction);
 		action.ActionPlayed (args);
+		UpdateOpponentCards();
 	}
 
 	public void ChatSent(string player, string message)

@@ -24,6 +24,9 @@ public class Missed : GenericAction
 
     public override void PlayAction(string[] args = null)
     {
+        // The top of the opponent's score pile goes back in line, as on the receiving board.
+        Transform theCard = boardReferences.GetComponent<BoardReferences>().oppScorePile.transform.GetChild(0);
+        boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().AddNobleToLine(theCard.gameObject);
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, null);
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;

@@ -42,9 +42,9 @@ public class PublicDemand : GenericAction {
     }
 
     public override void ActionPlayed(string[] args=null) {
-        // Reads the index from the message handler rather than from args.
-        int.TryParse(this.messageInHandler.GetComponent<MessageInHandler>().arg1, out int index);
+        int.TryParse(args[0], out int index);
         this.boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().MoveNobleFromTo(index, 0);
+        SendToDiscard();
     }
 
 }

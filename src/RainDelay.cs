@@ -24,14 +24,12 @@ public class RainDelay : GenericAction
 
     public override void PlayAction(string[] args = null)
     {
-        // The literal name is sent instead of gameObject.name, so the receiver looks the card up
-        // by this string.
-        messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction("RainDelay", null);
+        messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, null);
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }
 
     public override void ActionPlayed(string[] args = null)
     {
-        // NOTHING
+        SendToDiscard();
     }
 }

@@ -30,6 +30,7 @@ public class TwistOfFate : GenericAction
         PersistentEffects oppEffects = boardReferences.GetComponent<BoardReferences>().oppPersistentEffects.GetComponent<PersistentEffects>();
         playerEffects.HighlightAll();
         oppEffects.HighlightAll();
+        gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         // Play waits for a click; the clicked card then calls AddArgAndSendIfReady through
         // lastPlayedAction.
         TakeArgModeOn();
@@ -51,6 +52,7 @@ public class TwistOfFate : GenericAction
         // The message holds two space-separated numbers, "p idx"; for example "1 2" means the
         // third card in the opponent's effects.
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, p.ToString() + " " + idx.ToString());
+        GameObject.Destroy(cardArg);
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
         TakeArgModeOff();
     }
@@ -64,7 +66,6 @@ public class TwistOfFate : GenericAction
         // The sides are swapped on receipt: the sender's own list (p 0) is the receiver's opponent
         // list.
         Transform parentList = (p == 0) ? boardReferences.GetComponent<BoardReferences>().oppPersistentEffects.transform : boardReferences.GetComponent<BoardReferences>().playerPersistentEffects.transform;
-        // The effect is destroyed only on the receiving side; the sender removes nothing locally.
         GameObject.Destroy(parentList.GetChild(idx).gameObject);
         SendToDiscard();
     }

@@ -58,42 +58,10 @@ public class LineTests : Play
         NoExceptions();
     }
 
-    /// <summary>
-    /// Plays the card from the host's hand with its picks and returns the message it sent and the
-    /// line after it; then, in a fresh game, the peer sends that message for the same card, and
-    /// the line on the receiving board must be alike.
-    /// </summary>
     private string[] PlayAndMirror(string card, string message, Action arrange, params string[] picks)
     {
-        Restart();
-        StartTwoPlayerGame();
-        arrange?.Invoke();
-        Put(card, "HandContent");
-        Drag(card, "ActionDiscardPile");
-        foreach (string pick in picks)
-        {
-            Click(pick);
-        }
-        string sent = WaitFor("PlayedAction");
-        if (message != null)
-        {
-            Assert.Equal(message, sent);
-        }
-        Frames();
-        string[] played = Line();
-        Assert.False(Script<CanPlayActions>("CanPlayActions").canPlay);
-        Assert.DoesNotContain(played, noble => CanClick(noble));
-
-        Restart();
-        StartTwoPlayerGame();
-        arrange?.Invoke();
-        Put(card, "OpponentHand");
-        Send(sent);
-        Until(() => Cards("ActionDiscardPile").Contains(card), card + " in the discard");
-        Frames();
-        Assert.Equal(played, Line());
-        NoExceptions();
-        return played;
+        Dictionary<string, string[]> played = PlayAndMirror(card, "ActionDiscardPile", message, arrange == null ? null : area => arrange(), picks);
+        return played["QueueFrontHalf"].Concat(played["QueueBackHalf"]).ToArray();
     }
 
     private static readonly string[] start =
@@ -169,13 +137,16 @@ public class LineTests : Play
     public void CancelPutsAWaitingCardBackAndEndsTheWaiting()
     {
         StartTwoPlayerGame();
-        Put("Pushed", "HandContent");
+        Put("Pushed", "HandContent", 2);
+        string[] hand = Cards("HandContent");
+        Drag("Pushed", "HandArea");
+        Assert.Equal(hand, Cards("HandContent"));
         Drag("Pushed", "ActionDiscardPile");
         Assert.True(CanClick("Robespierre"));
         Assert.False(CanClick("EndTurnButton"));
 
         Click("CancelInputButton");
-        Assert.Contains("Pushed", Cards("HandContent"));
+        Assert.Equal(hand, Cards("HandContent"));
         Assert.DoesNotContain(Line(), noble => CanClick(noble));
         Assert.True(CanClick("EndTurnButton"));
         Assert.True(Script<CanPlayActions>("CanPlayActions").canPlay);

@@ -7,14 +7,6 @@ using Xunit;
 
 public class LobbyTests : Play
 {
-    private Socket listening;
-
-    public override void Dispose()
-    {
-        listening?.Close();
-        base.Dispose();
-    }
-
     private static string[] PlayerList()
     {
         GameObject list = GameObject.Find("PlayerList");
@@ -46,16 +38,7 @@ public class LobbyTests : Play
     [Fact]
     public void JoinerListsBothNamesAndLoadsTheBoardOnStart()
     {
-        listening = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        listening.Bind(new IPEndPoint(IPAddress.Loopback, 0));
-        listening.Listen(1);
-        Click("JoinMenuButton");
-        Type("JoinNameField", "Bob");
-        Type("AddressField", "127.0.0.1");
-        Type("PortField", ((IPEndPoint)listening.LocalEndPoint).Port.ToString());
-        Click("JoinButton");
-        peer = listening.Accept();
-        Assert.Equal("PlayerJoin Bob", WaitFor("PlayerJoin"));
+        Join();
 
         // Several messages in one read, as the host sends them.
         peer.Send(Encoding.ASCII.GetBytes("SyncPlayerQueue Alice#SyncPlayerQueue Alice Bob#"));

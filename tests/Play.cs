@@ -17,6 +17,7 @@ using Xunit;
 public abstract class Play : IDisposable
 {
     protected Socket peer;
+    private Socket listening;
     private string pending = string.Empty;
     protected readonly List<string> received = new List<string>();
 
@@ -26,9 +27,10 @@ public abstract class Play : IDisposable
         Frames(2);
     }
 
-    public virtual void Dispose()
+    public void Dispose()
     {
         peer?.Close();
+        listening?.Close();
         Listener.TurnOff();
         GameObject.Find("Encoder")?.GetComponent<Encoder>().HostIsOff();
         Frames(2);
@@ -39,6 +41,7 @@ public abstract class Play : IDisposable
     {
         Dispose();
         peer = null;
+        listening = null;
         pending = string.Empty;
         received.Clear();
         FrameDriver.Start();
@@ -142,6 +145,91 @@ public abstract class Play : IDisposable
         Click("StartButton");
         WaitFor("StartGame");
         Frames();
+    }
+
+    /// <summary>The program joins a plain listening socket that plays the host's part.</summary>
+    protected void Join()
+    {
+        listening = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+        listening.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+        listening.Listen(1);
+        Click("JoinMenuButton");
+        Type("JoinNameField", "Bob");
+        Type("AddressField", "127.0.0.1");
+        Type("PortField", ((IPEndPoint)listening.LocalEndPoint).Port.ToString());
+        Click("JoinButton");
+        peer = listening.Accept();
+        Assert.Equal("PlayerJoin Bob", WaitFor("PlayerJoin"));
+    }
+
+    /// <summary>The program joins, and the host's part starts the game.</summary>
+    protected void StartAsJoiner()
+    {
+        Join();
+        Send("SyncPlayerQueue Alice Bob");
+        Until(() => GameObject.Find("Lobby") != null, "the lobby");
+        Send("StartGame ");
+        Until(() => GameObject.Find("HandContent") != null, "the board");
+        Frames();
+    }
+
+    private static readonly string[] areas =
+    {
+        "HandContent", "OpponentHand", "PlayerScorePile", "OpponentScorePile", "PlayerPersistentEffects",
+        "OpponentPersistentEffects", "ActionDiscardPile", "QueueFrontHalf", "QueueBackHalf",
+    };
+
+    /// <summary>The same area as the other board names it.</summary>
+    protected static string Other(string area)
+    {
+        switch (area)
+        {
+            case "HandContent": return "OpponentHand";
+            case "OpponentHand": return "HandContent";
+            default: return area.StartsWith("Player") ? "Opponent" + area.Substring(6) : area.StartsWith("Opponent") ? "Player" + area.Substring(8) : area;
+        }
+    }
+
+    /// <summary>
+    /// Plays the card from the host's hand onto the zone, clicks its picks, and checks the message
+    /// it sent; then the program joins a fresh game, where the host's part sends that message for
+    /// the same card, and every hand, pile, effects area and half of the line, and the opponent
+    /// panel's count, must be alike on the two boards. The arrangement is given each area's name
+    /// on the board at hand. Returns the playing board's areas.
+    /// </summary>
+    protected Dictionary<string, string[]> PlayAndMirror(string card, string zone, string message, Action<Func<string, string>> arrange, params string[] picks)
+    {
+        Restart();
+        StartTwoPlayerGame();
+        arrange?.Invoke(area => area);
+        Put(card, "HandContent");
+        Drag(card, zone);
+        foreach (string pick in picks)
+        {
+            Click(pick);
+        }
+        string sent = WaitFor("PlayedAction");
+        Assert.Equal(message ?? sent, sent);
+        Frames();
+        Dictionary<string, string[]> played = areas.ToDictionary(area => area, Cards);
+        Assert.Equal("Cards In Hand: " + played["OpponentHand"].Length, Text("OpponentCardsInHand"));
+        Assert.False(Script<CanPlayActions>("CanPlayActions").canPlay);
+        NoExceptions();
+
+        Restart();
+        StartAsJoiner();
+        arrange?.Invoke(Other);
+        Put(card, "OpponentHand");
+        Send(sent);
+        Until(() => !Cards("OpponentHand").Concat(Cards("HandContent")).Contains(card), card + " out of the hands");
+        Frames();
+        foreach (string area in areas)
+        {
+            Assert.Equal(played[area], Cards(Other(area)));
+        }
+        Assert.Equal("Cards In Hand: " + played["HandContent"].Length, Text("OpponentCardsInHand"));
+        NoExceptions();
+        return played;
     }
 
     protected void Send(string message)

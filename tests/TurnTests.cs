@@ -85,6 +85,7 @@ public class TurnTests : Play
 
         Collect("Innocent Victim", byHost: true);
         Assert.False(CanClick("EndTurnButton"));
+        Assert.False(CanClick("CancelInputButton"));
         Click("ChurchSupport");
         Assert.Equal("DiscardedAction 2", WaitFor("DiscardedAction"));
         Assert.Equal("ChurchSupport", Cards("ActionDiscardPile")[0]);
