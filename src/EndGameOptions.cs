@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 /// <summary>
@@ -23,11 +24,27 @@ public class EndGameOptions : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// Starts a new game on both programs, as the lobby's Start does.
+    /// </summary>
     public void RestartGame()
     {
+        GameObject.Find("MessageOutHandler").GetComponent<MessageOutHandler>().StartGame();
+        SceneManager.LoadScene("Board");
     }
 
+    /// <summary>
+    /// Leaves the game, closing the connection as the lobby's Back does, and loads the menu. The
+    /// objects kept from the first menu go, as the menu makes them anew.
+    /// </summary>
     public void BackToMainMenu()
     {
+        Listener.TurnOff();
+        GameObject.Find("Encoder").GetComponent<Encoder>().HostIsOff();
+        foreach (string kept in new[] { "GameLogic", "Encoder", "MessageInHandler", "MessageOutHandler" })
+        {
+            Destroy(GameObject.Find(kept));
+        }
+        SceneManager.LoadScene(0);
     }
 }

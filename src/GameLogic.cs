@@ -141,6 +141,8 @@ public class GameLogic : MonoBehaviour
 
     public void StartGame()
     {
+        // A restarted game begins with no action played, whatever the last one ended with.
+        hasPlayedAction = false;
         OpponentDisplay oppDisplay = opponentDisplay.GetComponent<OpponentDisplay>();
         string oppName = myName == playerOne ? playerTwo : playerOne;
         // Starts the opponent panel at five cards and zero points, matching the five card deal
@@ -200,6 +202,12 @@ public class GameLogic : MonoBehaviour
 
     public void EndGame()
     {
+        // Once a game: an early end on the last day leaves the line empty, and NobleQueue then
+        // ends the day again.
+        if (endGameCanvas.activeSelf)
+        {
+            return;
+        }
         // Display end game score counter
         endGameCanvas.SetActive(true);
         // Looked up by name after the canvas is switched on, because Find skips inactive objects.
@@ -221,37 +229,39 @@ public class GameLogic : MonoBehaviour
         bool hasCivicSupport = false;
         bool hasMilitarySupport = false;
         bool hasIndifferentPublic = false;
-        // Support effects are flags, so duplicates do not stack, but every FountainofBlood or
+        // Support effects are flags, so duplicates do not stack, but every FountainOfBlood or
         // ToughCrowd counts on its own.
         foreach (Transform child in persistentPile)
         {
-            if (child.name == "ChurchSupport")
+            // A card's second copy carries a trailing 2.
+            string effect = child.name.TrimEnd('2');
+            if (effect == "ChurchSupport")
             {
                 hasChurchSupport = true;
             }
 
-            if (child.name == "CivicSupport")
+            if (effect == "CivicSupport")
             {
                 hasCivicSupport = true;
             }
 
-            if (child.name == "MilitarySupport")
+            if (effect == "MilitarySupport")
             {
                 hasMilitarySupport = true;
             }
 
-            if (child.name == "IndifferentPublic")
+            if (effect == "IndifferentPublic")
             {
                 hasIndifferentPublic = true;
             }
 
             // Now count those persistent effects that don't depend on the color of the noble
-            if (child.name == "FountainofBlood")
+            if (effect == "FountainOfBlood")
             {
                 score += 2;
             }
 
-            if (child.name == "ToughCrowd")
+            if (effect == "ToughCrowd")
             {
                 score -= 2;
             }
@@ -315,9 +325,9 @@ public class GameLogic : MonoBehaviour
                 score += palaceGuardMultiplier;
             }
 
-            // Each Tragic Hero takes one point off for every grey noble in the pile, including any
-            // that are Tragic Heroes.
-            if (child.name == "Tragic Hero")
+            // Each Tragic Figure takes one point off for every grey noble in the pile, including
+            // itself.
+            if (child.name == "Tragic Figure")
             {
                 foreach (Transform secondChild in scorePile)
                 {
@@ -347,33 +357,35 @@ public class GameLogic : MonoBehaviour
         bool hasIndifferentPublic = false;
         foreach (Transform child in persistentPile)
         {
-            if (child.name == "ChurchSupport")
+            // A card's second copy carries a trailing 2.
+            string effect = child.name.TrimEnd('2');
+            if (effect == "ChurchSupport")
             {
                 hasChurchSupport = true;
             }
 
-            if (child.name == "CivicSupport")
+            if (effect == "CivicSupport")
             {
                 hasCivicSupport = true;
             }
 
-            if (child.name == "MilitarySupport")
+            if (effect == "MilitarySupport")
             {
                 hasMilitarySupport = true;
             }
 
-            if (child.name == "IndifferentPublic")
+            if (effect == "IndifferentPublic")
             {
                 hasIndifferentPublic = true;
             }
 
             // Now count those persistent effects that don't depend on the color of the noble
-            if (child.name == "FountainofBlood")
+            if (effect == "FountainOfBlood")
             {
                 score += 2;
             }
 
-            if (child.name == "ToughCrowd")
+            if (effect == "ToughCrowd")
             {
                 score -= 2;
             }
@@ -431,7 +443,7 @@ public class GameLogic : MonoBehaviour
                 score += palaceGuardMultiplier;
             }
 
-            if (child.name == "Tragic Hero")
+            if (child.name == "Tragic Figure")
             {
                 foreach (Transform secondChild in scorePile)
                 {

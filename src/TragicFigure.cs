@@ -8,8 +8,8 @@ public class TragicFigure : GenericNoble
     {
         base.name = "Tragic Figure";
         cardColor = Color.grey;
-        // Worth zero, but a grey card, so a Tragic Hero in the same pile still takes one point off
-        // for it.
+        // Worth zero, but a grey card, and the score rules take one point off for each grey noble
+        // in its pile.
         pointValue = 0;
 
         gameObject.GetComponent<Button>().onClick.AddListener(() => { AddToCardArgs(); });
