@@ -70,6 +70,8 @@ public class MessageInHandler : MonoBehaviour
 	public void KillNextNoble()
 	{
 		boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().OpponentKillNoble();
+		// The kill comes after NextTurn, so the panel shows the score the passed turn ended with.
+		gameLogic.GetComponent<GameLogic>().opponentDisplay.GetComponent<OpponentDisplay>().SetScore(gameLogic.GetComponent<GameLogic>().CalculateOpponentScore());
 	}
 	
 	public void DrewAction()

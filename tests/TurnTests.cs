@@ -28,9 +28,11 @@ public class TurnTests : Play
         Assert.Equal("Score: 2", Text("PlayerScoreDisplay"));
         Assert.False(CanClick("EndTurnButton"));
 
-        string front = Line()[0];
+        Put("General", "QueueFrontHalf", 0);
         PeerEndsTurn();
-        Assert.Equal(new[] { front }, Cards("OpponentScorePile"));
+        Assert.Equal(new[] { "General" }, Cards("OpponentScorePile"));
+        Assert.Equal("Score: 4", Text("OpponentScore"));
+        Assert.Equal("Cards In Hand: 6", Text("OpponentCardsInHand"));
         Assert.Equal(6, Cards("OpponentHand").Length);
         Assert.True(CanClick("EndTurnButton"));
         NoExceptions();
