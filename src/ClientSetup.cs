@@ -105,7 +105,6 @@ public class ClientSetup : ConnectionSetup
 			return;
 		}
 		var hostConnection = new ConnectionPoint(connectionToGame, connection, BUFFER_SIZE);
-		connectionToGame.ReceiveConnection (hostConnection);
 		readyForName = true;
 	}
 

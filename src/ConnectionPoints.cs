@@ -16,6 +16,8 @@ public class ConnectionPoint
 	{
 		var receiveState = new ConnectionReaderState (connection, toSendDataTo, bufferSize);
 		socketConnection = connection;
+		// Handed to the encoder before it reads, so an answer to the first message reaches it.
+		toSendDataTo.ReceiveConnection (this);
 		socketConnection.BeginReceive (receiveState.inputBuffer, 0, receiveState.bufferSize, 0, new AsyncCallback (CheckInput), receiveState);
 	}
 
@@ -63,7 +65,8 @@ public class ConnectionPoint
 		}
 		try {
 			connectedTo.BeginReceive (readerState.inputBuffer, 0, readerState.bufferSize, 0, new AsyncCallback (CheckInput), readerState);
-		} catch (ObjectDisposedException) {
+		} catch (Exception e) when (e is SocketException || e is ObjectDisposedException) {
+			// closed meanwhile: stop reading
 		}
 	}
 	public static void CheckOutput(IAsyncResult writerResult){

@@ -187,7 +187,7 @@ public class Encoder : MonoBehaviour
 		IPEndPoint tempIPEndPoint = new IPEndPoint (tempIPAddress, port);
 		Socket tempConnector = new Socket (tempIPAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 		tempConnector.BeginConnect (tempIPEndPoint, new AsyncCallback (CheckConnect), tempConnector);
-		connections.Add(new ConnectionPoint(this, tempConnector, BUFFER_SIZE));
+		new ConnectionPoint(this, tempConnector, BUFFER_SIZE);
 	}
 
 	public static void CheckConnect(IAsyncResult connectResult){

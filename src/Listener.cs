@@ -45,7 +45,6 @@ public class Listener
 		if (Listener.isOn) {
 			listenerBlocker.Set ();
 		}
-		listenerEncoder.ReceiveConnection (newConnection);
 	}
 
 	public static void TurnOn()

@@ -42,8 +42,7 @@ public class TemporaryListener : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Runs on a thread-pool thread. Set is called before ReceiveConnection, so Run may start the
-	/// next accept while this connection is still being handed over.
+	/// Runs on a thread-pool thread. The new ConnectionPoint hands itself to the encoder.
 	/// </summary>
 	public static void SetupConnection(IAsyncResult waitingListener)
 	{
@@ -51,6 +50,5 @@ public class TemporaryListener : MonoBehaviour {
 		Socket listener = (Socket)waitingListener.AsyncState;
         connection = new ConnectionPoint(listenerEncoder, listener.EndAccept(waitingListener), bufferSize);
 		listenerBlocker.Set();
-		listenerEncoder.ReceiveConnection(connection);
 	}
 }

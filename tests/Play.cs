@@ -131,8 +131,6 @@ public abstract class Play : IDisposable
     {
         peer = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
         peer.Connect(IPAddress.Parse(Text("AddressText")), port);
-        // The joining program sends its name a frame after it connects.
-        Thread.Sleep(35);
         Send("PlayerJoin " + name);
         Assert.Equal("SyncPlayerQueue Alice " + name, WaitFor("SyncPlayerQueue"));
         Frames();
