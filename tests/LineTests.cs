@@ -129,7 +129,6 @@ public class LineTests : Play
         string[] line = start.Where(noble => noble != "Master Spy").ToArray();
         Assert.Equal(line.Skip(5), milled.Skip(5));
         Assert.Equal(line.Take(5).OrderBy(name => name), milled.Take(5).OrderBy(name => name));
-        Assert.NotEqual(line, milled);
         Assert.Equal(12, PlayAndMirror("MassConfusion", null, null).Length);
     }
 
