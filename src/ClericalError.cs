@@ -18,7 +18,7 @@ public class ClericalError : GenericAction {
     }
 
     public override void PlayAction(string[] args = null) {
-        // The effect is not known; the card passes to the other board, which takes it out of the hand.
+        // Only passes the card to the other board, which takes it out of its opponent hand.
         this.gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
         this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, null);
         this.gameLogic.GetComponent<GameLogic>().lastPlayedAction = this.gameObject;

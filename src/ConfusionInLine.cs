@@ -23,7 +23,8 @@ public class ConfusionInLine : GenericAction {
     }
 
     public override void PlayAction(string[] args = null) {
-        // Only the name is sent; replay does nothing else.
+        // Only the name is sent; the opponent's copy moves itself to the opponent's lasting
+        // effects.
         this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, null);
         this.gameLogic.GetComponent<GameLogic>().lastPlayedAction = this.gameObject;
         this.gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;

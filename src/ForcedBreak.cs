@@ -28,7 +28,7 @@ public class ForcedBreak : GenericAction
         oppHand.DiscardNonRandom(index);
         SendToDiscard();
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, index.ToString());
-        gameLogic.GetComponent<GameLogic>().opponentDisplay.GetComponent<OpponentDisplay>().SetCards(oppHand.transform.childCount);
+        gameLogic.GetComponent<GameLogic>().UpdateOpponentCards();
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }

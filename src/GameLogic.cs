@@ -139,6 +139,14 @@ public class GameLogic : MonoBehaviour
         temp2.SetScore(CalculateOpponentScore());
     }
 
+    /// <summary>
+    /// Shows the opponent's hand size on the opponent panel.
+    /// </summary>
+    public void UpdateOpponentCards()
+    {
+        opponentDisplay.GetComponent<OpponentDisplay>().SetCards(boardReferences.GetComponent<BoardReferences>().oppHand.transform.childCount);
+    }
+
     public void StartGame()
     {
         // A restarted game begins with no action played, whatever the last one ended with.

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Infighting only announces itself and records itself as the last played action; neither side
-/// changes any board state here.
+/// changes any board state here but the card's own place.
 /// </summary>
 public class Infighting : GenericAction
 {

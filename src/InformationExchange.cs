@@ -29,7 +29,7 @@ public class InformationExchange : GenericAction
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, null);
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         boardReferences.GetComponent<BoardReferences>().playerHand.GetComponent<Hand>().TradeHands();
-        gameLogic.GetComponent<GameLogic>().opponentDisplay.GetComponent<OpponentDisplay>().SetCards(boardReferences.GetComponent<BoardReferences>().oppHand.transform.childCount);
+        gameLogic.GetComponent<GameLogic>().UpdateOpponentCards();
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }
 

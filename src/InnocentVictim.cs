@@ -25,7 +25,7 @@ public class InnocentVictim : GenericNoble
     public override void Collect()
     {
         boardReferences.GetComponent<BoardReferences>().playerHand.GetComponent<Hand>().HighlightAll();
-        // A click on a hand card now reaches AddArgAndSendIfReady through lastPlayedAction.
+        // A click on a hand card reaches AddArgAndSendIfReady through lastPlayedAction.
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         TakeArgModeOn();
         // The discard is not optional, and Cancel would put this noble in the hand.

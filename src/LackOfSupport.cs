@@ -34,7 +34,7 @@ public class LackOfSupport : GenericAction {
         // This card goes back on top of the discard, as on the receiving board.
         SendToDiscard();
         this.messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(this.gameObject.name, index.ToString());
-        this.gameLogic.GetComponent<GameLogic>().opponentDisplay.GetComponent<OpponentDisplay>().SetCards(oppHand.transform.childCount);
+        this.gameLogic.GetComponent<GameLogic>().UpdateOpponentCards();
         this.gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
         TakeArgModeOff();
     }

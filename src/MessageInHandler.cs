@@ -77,18 +77,13 @@ public class MessageInHandler : MonoBehaviour
 	public void DrewAction()
 	{
 		boardReferences.GetComponent<BoardReferences>().actionDeck.GetComponent<ActionDeck>().OpponentDraw();
-		UpdateOpponentCards();
-	}
-
-	private void UpdateOpponentCards()
-	{
-		gameLogic.GetComponent<GameLogic>().opponentDisplay.GetComponent<OpponentDisplay>().SetCards(boardReferences.GetComponent<BoardReferences>().oppHand.transform.childCount);
+		gameLogic.GetComponent<GameLogic>().UpdateOpponentCards();
 	}
 	
 	public void DiscardedAction(int handIndex)
 	{
 		boardReferences.GetComponent<BoardReferences>().oppHand.GetComponent<Hand>().DiscardNonRandom(handIndex);
-		UpdateOpponentCards();
+		gameLogic.GetComponent<GameLogic>().UpdateOpponentCards();
 	}
 	
 	public void PlayedAction(string playedAction, string[] args)
@@ -106,7 +101,7 @@ public class MessageInHandler : MonoBehaviour
 		}
 		GenericAction action = (GenericAction)person.GetComponent(playedAction);
 		action.ActionPlayed (args);
-		UpdateOpponentCards();
+		gameLogic.GetComponent<GameLogic>().UpdateOpponentCards();
 	}
 
 	public void ChatSent(string player, string message)

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Rain Delay only announces itself; neither side changes any board state.
+/// Rain Delay only announces itself; neither side changes any board state but the card's own
+/// place.
 /// </summary>
 public class RainDelay : GenericAction
 {
