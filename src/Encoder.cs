@@ -40,7 +40,7 @@ public class Encoder : MonoBehaviour
 				messageInHandler.GetComponent<MessageInHandler>().NextTurn();
 				break;
 			case NetworkToken.StartGame:
-				messageInHandler.GetComponent<MessageInHandler>().StartGame();
+				messageInHandler.GetComponent<MessageInHandler>().StartGame(int.Parse(decodedString[1]));
 				break;
 			case NetworkToken.SyncDeck:
 				Debug.Log (

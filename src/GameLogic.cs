@@ -28,6 +28,10 @@ public class GameLogic : MonoBehaviour
 
     public bool hasPlayedAction;
     public bool wasHost;
+    /// <summary>
+    /// Sent with StartGame by the program that starts the game.
+    /// </summary>
+    public int actionDeckSeed;
 
     // Used for the End of Game Screen
     public GameObject dayCount;
@@ -161,6 +165,10 @@ public class GameLogic : MonoBehaviour
         BoardReferences boardRefe = boardReferences.GetComponent<BoardReferences>();
         ActionDeck actionDeckScript = boardRefe.actionDeck.GetComponent<ActionDeck>();
         NobleDeck nobleDeckScript = boardRefe.nobleDeck.GetComponent<NobleDeck>();
+
+        // Both programs shuffle from the same seed, so the deal below is alike on both boards.
+        Random.InitState(actionDeckSeed);
+        actionDeckScript.Shuffle();
 
         // Host and joiner draw in opposite order, so each player's own draw lines up with the
         // other client's opponent draw from a deck in the same order.

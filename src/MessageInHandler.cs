@@ -25,9 +25,10 @@ public class MessageInHandler : MonoBehaviour
 		opponentDisplay.SetScore (gameLogic.GetComponent<GameLogic> ().CalculateOpponentScore ());
 	}
 	
-	public void StartGame(){
+	public void StartGame(int seed){
 		SceneManager.LoadScene ("Board", LoadSceneMode.Single);
 		gameLogic.GetComponent<GameLogic>().wasHost = false;
+		gameLogic.GetComponent<GameLogic>().actionDeckSeed = seed;
 		
 	}
 	

@@ -22,8 +22,11 @@ public class MessageOutHandler : MonoBehaviour
 
     public void StartGame()
     {
-        encoder.GetComponent<Encoder>().EncodeAndSendOut(NetworkToken.StartGame, null);
+        // The seed goes with the message, so both programs shuffle the action deck alike.
+        int seed = Random.Range(0, int.MaxValue);
+        encoder.GetComponent<Encoder>().EncodeAndSendOut(NetworkToken.StartGame, seed.ToString());
         gameLogic.GetComponent<GameLogic>().wasHost = true;
+        gameLogic.GetComponent<GameLogic>().actionDeckSeed = seed;
     }
 
     /// <summary>

@@ -22,18 +22,28 @@ public class CardTests : Play
     [Fact]
     public void CardsThatTakeFromHandsTakeTheSameCardOnBothBoards()
     {
-        Dictionary<string, string[]> board = PlayAndMirror("ForcedBreak", "ActionDiscardPile", null, null);
-        Assert.Equal(4, board["OpponentHand"].Length);
+        // The hands as the playing board holds them before the play, the card already in hand.
+        string[][] hands = null;
+        void Hands(string card, System.Func<string, string> area)
+        {
+            Put(card, area("HandContent"));
+            hands ??= new[] { Cards("HandContent"), Cards("OpponentHand") };
+        }
+
+        Dictionary<string, string[]> board = PlayAndMirror("ForcedBreak", "ActionDiscardPile", null, area => Hands("ForcedBreak", area));
+        Assert.Equal(hands[1].Length - 1, board["OpponentHand"].Length);
+        Assert.Contains(board["ActionDiscardPile"][1], hands[1]);
         Assert.Equal("ForcedBreak", board["ActionDiscardPile"][0]);
         Assert.Equal(2, board["ActionDiscardPile"].Length);
 
-        board = PlayAndMirror("LackOfSupport", "ActionDiscardPile", "PlayedAction LackOfSupport 2", null, "ChurchSupport2");
+        board = PlayAndMirror("LackOfSupport", "ActionDiscardPile", null, area => Put("ChurchSupport2", area("OpponentHand")), "ChurchSupport2");
         Assert.Equal(new[] { "LackOfSupport", "ChurchSupport2" }, board["ActionDiscardPile"]);
         Assert.DoesNotContain(board["OpponentHand"], card => CanClick(card));
 
-        board = PlayAndMirror("InformationExchange", "ActionDiscardPile", "PlayedAction InformationExchange", null);
-        Assert.Equal(new[] { "AfterYou", "BribedGuards2", "ChurchSupport2", "CivicPride2", "CivicSupport2" }, board["HandContent"]);
-        Assert.Equal(new[] { "AfterYou2", "BribedGuards", "ChurchSupport", "CivicPride", "CivicSupport" }, board["OpponentHand"]);
+        hands = null;
+        board = PlayAndMirror("InformationExchange", "ActionDiscardPile", "PlayedAction InformationExchange", area => Hands("InformationExchange", area));
+        Assert.Equal(hands[1], board["HandContent"]);
+        Assert.Equal(hands[0].Where(card => card != "InformationExchange"), board["OpponentHand"]);
     }
 
     [Fact]

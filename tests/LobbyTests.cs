@@ -47,10 +47,10 @@ public class LobbyTests : Play
         Assert.False(CanClick("StartButton"));
 
         // Each message runs with its own words.
-        peer.Send(Encoding.ASCII.GetBytes("SyncPlayerQueue Alice Bob#StartGame #"));
+        peer.Send(Encoding.ASCII.GetBytes("SyncPlayerQueue Alice Bob#StartGame 7#"));
         Until(() => GameObject.Find("HandContent") != null, "the board");
         Frames();
-        Assert.Equal(new[] { "AfterYou", "BribedGuards2", "ChurchSupport2", "CivicPride2", "CivicSupport2" }, Cards("HandContent"));
+        Assert.Equal(5, Cards("HandContent").Length);
         Assert.Equal(5, Cards("OpponentHand").Length);
         Assert.Equal("Alice", Text("OpponentName"));
         Assert.False(CanClick("EndTurnButton"));
@@ -88,12 +88,15 @@ public class LobbyTests : Play
     }
 
     [Fact]
-    public void HostStartsAGameWithThePeer()
+    public void HostStartsAGameWithThePeerAndBothBoardsDealTheSameShuffledHands()
     {
-        StartTwoPlayerGame();
+        string start = StartTwoPlayerGame();
 
-        Assert.Equal(new[] { "AfterYou2", "BribedGuards", "ChurchSupport", "CivicPride", "CivicSupport" }, Cards("HandContent"));
-        Assert.Equal(5, Cards("OpponentHand").Length);
+        string[] hand = Cards("HandContent");
+        string[] opponentHand = Cards("OpponentHand");
+        Assert.NotEqual(new[] { "AfterYou2", "BribedGuards", "ChurchSupport", "CivicPride", "CivicSupport" }, hand);
+        Assert.Equal(5, hand.Length);
+        Assert.Equal(5, opponentHand.Length);
         Assert.Equal("Bob", Text("OpponentName"));
         Assert.Equal("Cards In Hand: 5", Text("OpponentCardsInHand"));
         Assert.Equal("Score: 0", Text("OpponentScore"));
@@ -101,6 +104,12 @@ public class LobbyTests : Play
         Assert.Equal(6, Cards("QueueBackHalf").Length);
         Assert.Equal("1 / 3", Text("ActualDay"));
         Assert.True(CanClick("EndTurnButton"));
+        NoExceptions();
+
+        Restart();
+        StartAsJoiner(start);
+        Assert.Equal(opponentHand, Cards("HandContent"));
+        Assert.Equal(hand, Cards("OpponentHand"));
         NoExceptions();
     }
 

@@ -136,13 +136,14 @@ public abstract class Play : IDisposable
         Frames();
     }
 
-    /// <summary>A host with the plain socket as its joiner, on the board after Start.</summary>
-    protected void StartTwoPlayerGame()
+    /// <summary>A host with the plain socket as its joiner, on the board after Start; returns the start message.</summary>
+    protected string StartTwoPlayerGame()
     {
         PeerJoins(Host("Alice"), "Bob");
         Click("StartButton");
-        WaitFor("StartGame");
+        string start = WaitFor("StartGame");
         Frames();
+        return start;
     }
 
     /// <summary>The program joins a plain listening socket that plays the host's part.</summary>
@@ -160,13 +161,13 @@ public abstract class Play : IDisposable
         Assert.Equal("PlayerJoin Bob", WaitFor("PlayerJoin"));
     }
 
-    /// <summary>The program joins, and the host's part starts the game.</summary>
-    protected void StartAsJoiner()
+    /// <summary>The program joins, and the host's part starts the game with the start message.</summary>
+    protected void StartAsJoiner(string start)
     {
         Join();
         Send("SyncPlayerQueue Alice Bob");
         Until(() => GameObject.Find("Lobby") != null, "the lobby");
-        Send("StartGame ");
+        Send(start);
         Until(() => GameObject.Find("HandContent") != null, "the board");
         Frames();
     }
@@ -190,17 +191,19 @@ public abstract class Play : IDisposable
 
     /// <summary>
     /// Plays the card from the host's hand onto the zone, clicks its picks, and checks the message
-    /// it sent; then the program joins a fresh game, where the host's part sends that message for
-    /// the same card, and every hand, pile, effects area and half of the line, and the opponent
-    /// panel's count, must be alike on the two boards. The arrangement is given each area's name
-    /// on the board at hand. Returns the playing board's areas.
+    /// it sent; then the program joins a fresh game started with the same deal, where the host's
+    /// part sends that message for the same card, and every hand, pile, effects area and half of
+    /// the line, and the opponent panel's count, must be alike on the two boards. The arrangement
+    /// is given each area's name on the board at hand. Returns the playing board's areas.
     /// </summary>
     protected Dictionary<string, string[]> PlayAndMirror(string card, string zone, string message, Action<Func<string, string>> arrange, params string[] picks)
     {
         Restart();
-        StartTwoPlayerGame();
+        string start = StartTwoPlayerGame();
         arrange?.Invoke(area => area);
         Put(card, "HandContent");
+        // The deal is shuffled, so the card may come from the other hand.
+        Script<GameLogic>("GameLogic").UpdateOpponentCards();
         Drag(card, zone);
         foreach (string pick in picks)
         {
@@ -215,9 +218,10 @@ public abstract class Play : IDisposable
         NoExceptions();
 
         Restart();
-        StartAsJoiner();
+        StartAsJoiner(start);
         arrange?.Invoke(Other);
         Put(card, "OpponentHand");
+        Script<GameLogic>("GameLogic").UpdateOpponentCards();
         Send(sent);
         Until(() => !Cards("OpponentHand").Concat(Cards("HandContent")).Contains(card), card + " out of the hands");
         Frames();

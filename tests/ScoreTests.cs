@@ -107,7 +107,7 @@ public class ScoreTests : Play
         Script<GameLogic>("GameLogic").EndGame();
         Frames();
         Click("RestartButton");
-        Assert.Equal("StartGame", WaitFor("StartGame"));
+        Assert.StartsWith("StartGame ", WaitFor("StartGame"));
         Assert.Null(GameObject.Find("EndGameCanvas"));
         Assert.Equal("1 / 3", Text("ActualDay"));
         Assert.Equal(5, Cards("HandContent").Length);

@@ -86,19 +86,21 @@ public class TurnTests : Play
         }
 
         Collect("Innocent Victim", byHost: true);
+        string picked = Cards("HandContent")[2];
         Assert.False(CanClick("EndTurnButton"));
         Assert.False(CanClick("CancelInputButton"));
-        Click("ChurchSupport");
+        Click(picked);
         Assert.Equal("DiscardedAction 2", WaitFor("DiscardedAction"));
-        Assert.Equal("ChurchSupport", Cards("ActionDiscardPile")[0]);
-        Assert.DoesNotContain("ChurchSupport", Cards("HandContent"));
+        Assert.Equal(picked, Cards("ActionDiscardPile")[0]);
+        Assert.DoesNotContain(picked, Cards("HandContent"));
         Assert.DoesNotContain(Cards("HandContent"), card => CanClick(card));
         PeerEndsTurn();
 
         Collect("Innocent Victim", byHost: false);
+        string discarded = Cards("OpponentHand")[2];
         Send("DiscardedAction 2");
         Until(() => Cards("OpponentHand").Length == 5, "the opponent's discard");
-        Assert.Equal(new[] { "ChurchSupport2" }, Cards("ActionDiscardPile"));
+        Assert.Equal(new[] { discarded }, Cards("ActionDiscardPile"));
         NoExceptions();
     }
 
@@ -107,6 +109,7 @@ public class TurnTests : Play
     {
         StartTwoPlayerGame();
         Put("Master Spy", "QueueFrontHalf", 1);
+        Put("ChurchSupport", "HandContent");
         Drag("ChurchSupport", "PlayerPersistentEffects");
         Assert.Equal("PlayedAction ChurchSupport", WaitFor("PlayedAction"));
         string[] played = Line();
