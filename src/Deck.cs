@@ -122,7 +122,11 @@ public class Deck : MonoBehaviour {
     public GameObject DrawCard()
     {    
         // Does not remove the card, so calling this again returns the same card until the caller
-        // reparents it. Throws on an empty deck.
+        // reparents it. An empty deck gives null.
+        if (this.transform.childCount == 0)
+        {
+            return null;
+        }
         this.transform.GetChild(0).localScale = new Vector3(1,1,1); //make the card visible to end users
         GameObject drawn = this.transform.GetChild(0).gameObject; 
         return drawn;

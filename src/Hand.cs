@@ -60,10 +60,15 @@ public class Hand : MonoBehaviour {
     }
 
     /// <summary>
-    /// Same as DiscardRandom but with a chosen index, which must be within the hand.
+    /// Same as DiscardRandom but with a chosen index, which must be within the hand. An empty hand
+    /// discards nothing.
     /// </summary>
     public void DiscardNonRandom(int index)
     {
+        if (transform.childCount == 0)
+        {
+            return;
+        }
         Transform cardDiscarded = transform.GetChild(index);
         cardDiscarded.SetParent(boardReferences.GetComponent<BoardReferences>().actionDiscard.transform);
         cardDiscarded.SetSiblingIndex(0);

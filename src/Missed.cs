@@ -24,9 +24,13 @@ public class Missed : GenericAction
 
     public override void PlayAction(string[] args = null)
     {
-        // The top of the opponent's score pile goes back in line, as on the receiving board.
-        Transform theCard = boardReferences.GetComponent<BoardReferences>().oppScorePile.transform.GetChild(0);
-        boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().AddNobleToLine(theCard.gameObject);
+        // The top of the opponent's score pile goes back in line, as on the receiving board; an
+        // empty pile gives nothing.
+        Transform pile = boardReferences.GetComponent<BoardReferences>().oppScorePile.transform;
+        if (pile.childCount > 0)
+        {
+            boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().AddNobleToLine(pile.GetChild(0).gameObject);
+        }
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, null);
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
@@ -35,8 +39,11 @@ public class Missed : GenericAction
     public override void ActionPlayed(string[] args = null)
     {
         // Move back to top of noble queue
-        Transform theCard = boardReferences.GetComponent<BoardReferences>().playerScorePile.transform.GetChild(0);
-        boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().AddNobleToLine(theCard.gameObject);
+        Transform pile = boardReferences.GetComponent<BoardReferences>().playerScorePile.transform;
+        if (pile.childCount > 0)
+        {
+            boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().AddNobleToLine(pile.GetChild(0).gameObject);
+        }
 
         // Delay sending to discard so that score pile stuff has time to happen and then the missed will be the last played card
         SendToDiscard();

@@ -26,11 +26,14 @@ public class MissingHeads : GenericAction
     {
         ScorePile scorePile = boardReferences.GetComponent<BoardReferences>().oppScorePile.GetComponent<ScorePile>();
         // The int overload of Random.Range excludes the max, so the index is in 0..childCount-1;
-        // an empty pile gives 0, which is not valid for TakeCardAt.
+        // an empty pile gives 0, and nothing is taken.
         int randChild = Random.Range(0, scorePile.transform.childCount);
         // The index is sent so both sides remove the same card rather than each rolling its own.
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, randChild.ToString());
-        GameObject.Destroy(scorePile.TakeCardAt(randChild));
+        if (scorePile.transform.childCount > 0)
+        {
+            GameObject.Destroy(scorePile.TakeCardAt(randChild));
+        }
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }
 
@@ -41,7 +44,10 @@ public class MissingHeads : GenericAction
         int.TryParse(args[0], out idxToDestroy);
         
         Transform scorePile = boardReferences.GetComponent<BoardReferences>().playerScorePile.transform;
-        GameObject.Destroy(scorePile.GetChild(idxToDestroy).gameObject);
+        if (scorePile.childCount > 0)
+        {
+            GameObject.Destroy(scorePile.GetChild(idxToDestroy).gameObject);
+        }
 
         SendToDiscard();
     }

@@ -15,10 +15,14 @@ public class NobleDeck : Deck {
     }
 
     /// <summary>
-    /// Shows the top noble and passes it to the noble queue. Throws on an empty deck.
+    /// Shows the top noble and passes it to the noble queue. An empty deck deals nothing.
     /// </summary>
     public void DealTopNobleToQueue()
     {
+        if (transform.childCount == 0)
+        {
+            return;
+        }
         NobleQueue line = boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>();
         Transform top = transform.GetChild(0);
         top.localScale = new Vector3(1, 1, 1);
@@ -26,11 +30,11 @@ public class NobleDeck : Deck {
     }
 
     /// <summary>
-    /// Returns the top card of the noble deck
+    /// Returns the top card of the noble deck, shown, or null when the deck is empty
     /// </summary>
     public GameObject GiveTopNoble()
     {
-        // Leaves the card in the deck and its scale unchanged.
-        return transform.GetChild(0).gameObject;
+        // Leaves the card in the deck; the caller puts it where it goes.
+        return DrawCard();
     }
 }

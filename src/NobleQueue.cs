@@ -230,10 +230,14 @@ public class NobleQueue : MonoBehaviour
 
     /// <summary>
     /// When the front is full its last noble is pushed to the head of the back half first, so the
-    /// line keeps its order behind the inserted card.
+    /// line keeps its order behind the inserted card. No noble (an empty deck's draw) adds nothing.
     /// </summary>
     public void AddNobleAt(GameObject nobleToAdd, int index)
     {
+      if (nobleToAdd == null)
+      {
+        return;
+      }
       if (index < FRONTSIZE)
       {
         //make room in frontHalf
@@ -347,9 +351,10 @@ public class NobleQueue : MonoBehaviour
     }
 
 
-    // randomize the range of nobles in the queue
+    // randomize the range of nobles in the queue; a range past the end of the line stops at its end
     public void RandomizeRange(int fromIndex, int toIndex)
     {
+      toIndex = Mathf.Min(toIndex, GetNobleCount() - 1);
       GameObject temp = null;
       int range = toIndex - fromIndex;
       int frontChildren = 0;
@@ -488,10 +493,14 @@ public class NobleQueue : MonoBehaviour
 
     /// <summary>
     /// The front noble moves to the head of the player's score pile; the front is refilled on the
-    /// next unblocked Update.
+    /// next unblocked Update. An empty line gives nothing.
     /// </summary>
     public void PlayerKillNoble()
     {
+      if (QueueFrontHalf.transform.childCount == 0)
+      {
+        return;
+      }
       Transform temp = QueueFrontHalf.transform.GetChild(0);  // add them to players pile
       Transform pile = boardReferences.GetComponent<BoardReferences>().playerScorePile.transform;
       temp.SetParent(pile);
@@ -499,9 +508,13 @@ public class NobleQueue : MonoBehaviour
       temp.gameObject.GetComponent<GenericNoble>().Collect();
     }
 
-    // add the noble to the pile of the player that killed them
+    // add the noble to the pile of the player that killed them; an empty line gives nothing
     public void OpponentKillNoble()
     {
+      if (QueueFrontHalf.transform.childCount == 0)
+      {
+        return;
+      }
       Transform temp = QueueFrontHalf.transform.GetChild(0);  // add them to players pile
       Transform pile = boardReferences.GetComponent<BoardReferences>().oppScorePile.transform;
       temp.SetParent(pile);

@@ -20,6 +20,11 @@ public class RivalExecutioner : GenericNoble
     public override void Collect()
     {
         GameObject noble = boardReferences.GetComponent<BoardReferences>().nobleDeck.GetComponent<NobleDeck>().GiveTopNoble();
+        // An empty noble deck gives nothing.
+        if (noble == null)
+        {
+            return;
+        }
         noble.transform.SetParent(boardReferences.GetComponent<BoardReferences>().playerScorePile.transform);
         // Putting the noble first matches Missed, which reads child 0 as the newest score card.
         noble.transform.SetAsFirstSibling();
@@ -28,6 +33,10 @@ public class RivalExecutioner : GenericNoble
     public override void Collected()
     {
         GameObject noble = boardReferences.GetComponent<BoardReferences>().nobleDeck.GetComponent<NobleDeck>().GiveTopNoble();
+        if (noble == null)
+        {
+            return;
+        }
         noble.transform.SetParent(boardReferences.GetComponent<BoardReferences>().oppScorePile.transform);
         noble.transform.SetAsFirstSibling();
     }

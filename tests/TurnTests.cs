@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using UnityEngine;
 using Xunit;
 
 public class TurnTests : Play
@@ -38,14 +40,18 @@ public class TurnTests : Play
         NoExceptions();
     }
 
-    /// <summary>A fresh two-player game with the noble at the front, collected by the host or by the peer.</summary>
-    private void Collect(string noble, bool byHost)
+    /// <summary>
+    /// A fresh two-player game with the noble at the front, then the arrangement, collected by the
+    /// host or by the peer.
+    /// </summary>
+    private void Collect(string noble, bool byHost, Action arrange = null)
     {
         Restart();
         StartTwoPlayerGame();
         if (byHost)
         {
             Put(noble, "QueueFrontHalf", 0);
+            arrange?.Invoke();
             Click("EndTurnButton");
             WaitFor("KilledNextNoble");
         }
@@ -54,6 +60,7 @@ public class TurnTests : Play
             Click("EndTurnButton");
             WaitFor("KilledNextNoble");
             Put(noble, "QueueFrontHalf", 0);
+            arrange?.Invoke();
             peer.Send(Encoding.ASCII.GetBytes("NextTurn #DrewAction #KilledNextNoble #"));
             Until(() => Cards("OpponentScorePile").Contains(noble), noble + " in the opponent's pile");
         }
@@ -102,6 +109,60 @@ public class TurnTests : Play
         Until(() => Cards("OpponentHand").Length == 5, "the opponent's discard");
         Assert.Equal(new[] { discarded }, Cards("ActionDiscardPile"));
         NoExceptions();
+    }
+
+    [Fact]
+    public void PlaysAndCollectsThatMeetAShortLineAnEmptyPileOrAnEmptyDeckTakeWhatThereIs()
+    {
+        Dictionary<string, string[]> board = PlayAndMirror("MillinginLine", "ActionDiscardPile", null, area =>
+        {
+            foreach (string noble in Line().Skip(3))
+            {
+                Put(noble, "NobleDeck");
+            }
+        });
+        Assert.Equal(3, board["QueueFrontHalf"].Length);
+        foreach (string card in new[] { "MissingHeads", "Missed", "ForcedBreak" })
+        {
+            board = PlayAndMirror(card, "ActionDiscardPile", null, area =>
+            {
+                foreach (string held in Cards(area("OpponentHand")))
+                {
+                    Put(held, "ActionDeck");
+                }
+            });
+            Assert.Equal(card, board["ActionDiscardPile"][0]);
+        }
+
+        foreach (bool byHost in new[] { true, false })
+        {
+            string pile = byHost ? "PlayerScorePile" : "OpponentScorePile";
+            Collect("Fast Noble", byHost, () =>
+            {
+                foreach (string noble in Line().Skip(1))
+                {
+                    Put(noble, "NobleDeck");
+                }
+            });
+            Assert.Equal(new[] { "Fast Noble" }, Cards(pile));
+            Assert.Equal("2 / 3", Text("ActualDay"));
+            Assert.Equal(12, Line().Length);
+            NoExceptions();
+
+            Collect("Rival Executioner", byHost);
+            Assert.Equal(2, Cards(pile).Length);
+            Assert.Equal(1, GameObject.Find(pile).transform.GetChild(0).localScale.x);
+            Collect("Rival Executioner", byHost, () =>
+            {
+                foreach (string noble in Cards("NobleDeck"))
+                {
+                    UnityEngine.Object.Destroy(GameObject.Find(noble));
+                }
+                Frames(1);
+            });
+            Assert.Equal(new[] { "Rival Executioner" }, Cards(pile));
+            NoExceptions();
+        }
     }
 
     [Fact]
