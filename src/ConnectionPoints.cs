@@ -61,7 +61,13 @@ public class ConnectionPoint
 				splitPoint = message.IndexOf ('#');
 			}
 		} else {
-			return; // the peer closed the connection
+			// The peer closed the connection (a player who left): this end closes too, so nothing
+			// more is sent on it.
+			try {
+				connectedTo.Shutdown (SocketShutdown.Both);
+			} catch (Exception e) when (e is SocketException || e is ObjectDisposedException) {
+			}
+			return;
 		}
 		try {
 			connectedTo.BeginReceive (readerState.inputBuffer, 0, readerState.bufferSize, 0, new AsyncCallback (CheckInput), readerState);

@@ -95,7 +95,7 @@ public class Encoder : MonoBehaviour
 				messageInHandler.GetComponent<MessageInHandler>().PlayerJoin(decodedString[1]);
 				break;
 			case NetworkToken.PlayerLeave:
-				messageInHandler.GetComponent<MessageInHandler>().PlayerLeave(tempHolder);
+				messageInHandler.GetComponent<MessageInHandler>().PlayerLeave(decodedString[1]);
 				break;
 			case NetworkToken.SyncPlayerQueue:
 				string[] tempQueueOfPlayers = new string[decodedString.Length - 1];

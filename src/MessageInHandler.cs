@@ -60,7 +60,10 @@ public class MessageInHandler : MonoBehaviour
 	
 	public void PlayerLeave(string leavePlayer)
 	{
-		
+		// The rest of the players, through the queue sync that also updates the lobby.
+		List<string> players = new List<string> (gameLogic.GetComponent<GameLogic> ().players);
+		players.Remove (leavePlayer);
+		gameLogic.GetComponent<GameLogic> ().SyncPlayerQueue (players.ToArray ());
 	}
 	
 	public void SyncPlayerQueue(string[] queueOfPlayers)

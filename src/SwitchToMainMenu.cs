@@ -15,7 +15,10 @@ public class SwitchToMainMenu : MonoBehaviour {
 	void ShowConnectToHost(){
 		menuToOpen.SetActive (true);
 		transform.root.gameObject.SetActive (false);
+		// The others drop this player from their lobbies; then the connections close, a joiner's too.
+		GameObject.Find ("MessageOutHandler").GetComponent<MessageOutHandler> ().PlayerLeave (GameObject.Find ("GameLogic").GetComponent<GameLogic> ().myName);
 		Listener.TurnOff ();
+		GameObject.Find ("Encoder").GetComponent<Encoder> ().HostIsOff ();
 		playerListHolder.GetComponent<PlayerListManager> ().ClearPlayers ();
 	}
 }

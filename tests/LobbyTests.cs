@@ -124,9 +124,38 @@ public class LobbyTests : Play
         Assert.NotNull(GameObject.Find("MainMenu"));
         Assert.Null(GameObject.Find("Lobby"));
         Assert.Equal(0, playerList.childCount);
+        Assert.Equal("PlayerLeave Alice", WaitFor("PlayerLeave"));
         Assert.Equal(0, peer.Receive(new byte[16]));
         Frames(10);
         Click("HostMenuButton");
+        NoExceptions();
+    }
+
+    [Fact]
+    public void APlayerWhoLeavesTheLobbyIsDroppedFromTheOtherProgramsList()
+    {
+        int port = Host("Alice");
+        PeerJoins(port, "Bob");
+        Send("PlayerLeave Bob");
+        peer.Close();
+        Until(() => PlayerList().Length == 1, "Bob to leave");
+        Assert.Equal(new[] { "Alice" }, PlayerList());
+        PeerJoins(port, "Bob");
+        Assert.Equal(new[] { "Alice", "Bob" }, PlayerList());
+        Click("LobbyBackButton");
+        Assert.Null(GameObject.Find("ConnectionLostReport"));
+        NoExceptions();
+
+        Restart();
+        Join();
+        Send("SyncPlayerQueue Alice Bob");
+        Until(() => PlayerList().Length == 2, "the lobby");
+        Send("PlayerLeave Alice");
+        Until(() => PlayerList().Length == 1, "Alice to leave");
+        Assert.Equal(new[] { "Bob" }, PlayerList());
+        Click("LobbyBackButton");
+        Assert.Equal("PlayerLeave Bob", WaitFor("PlayerLeave"));
+        Assert.Equal(0, peer.Receive(new byte[16]));
         NoExceptions();
     }
 
