@@ -139,7 +139,7 @@ public class GameLogic : MonoBehaviour
         // New player's turn. Update the player's opponent's card count
         OpponentDisplay temp2 = opponentDisplay.GetComponent<OpponentDisplay>();
         // The opponent panel shows the opponent's hand size and score.
-        temp2.SetCards(boardReferences.GetComponent<BoardReferences>().oppHand.transform.childCount);
+        UpdateOpponentCards();
         temp2.SetScore(CalculateOpponentScore());
     }
 

@@ -21,7 +21,7 @@ public class MessageInHandler : MonoBehaviour
 		tempP.Enqueue (temp);
 		gameLogic.GetComponent<GameLogic> ().hasPlayedAction = false;
 		OpponentDisplay opponentDisplay = gameLogic.GetComponent<GameLogic> ().opponentDisplay.GetComponent<OpponentDisplay> ();
-		opponentDisplay.SetCards (boardReferences.GetComponent<BoardReferences> ().oppHand.transform.childCount);
+		gameLogic.GetComponent<GameLogic> ().UpdateOpponentCards ();
 		opponentDisplay.SetScore (gameLogic.GetComponent<GameLogic> ().CalculateOpponentScore ());
 	}
 	

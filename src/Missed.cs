@@ -24,13 +24,8 @@ public class Missed : GenericAction
 
     public override void PlayAction(string[] args = null)
     {
-        // The top of the opponent's score pile goes back in line, as on the receiving board; an
-        // empty pile gives nothing.
-        Transform pile = boardReferences.GetComponent<BoardReferences>().oppScorePile.transform;
-        if (pile.childCount > 0)
-        {
-            boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().AddNobleToLine(pile.GetChild(0).gameObject);
-        }
+        // The top of the opponent's score pile goes back in line, as on the receiving board.
+        BackInLine(boardReferences.GetComponent<BoardReferences>().oppScorePile.transform);
         messageOutHandler.GetComponent<MessageOutHandler>().PlayedAction(gameObject.name, null);
         gameLogic.GetComponent<GameLogic>().lastPlayedAction = gameObject;
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
@@ -39,13 +34,18 @@ public class Missed : GenericAction
     public override void ActionPlayed(string[] args = null)
     {
         // Move back to top of noble queue
-        Transform pile = boardReferences.GetComponent<BoardReferences>().playerScorePile.transform;
-        if (pile.childCount > 0)
-        {
-            boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().AddNobleToLine(pile.GetChild(0).gameObject);
-        }
+        BackInLine(boardReferences.GetComponent<BoardReferences>().playerScorePile.transform);
 
         // Delay sending to discard so that score pile stuff has time to happen and then the missed will be the last played card
         SendToDiscard();
+    }
+
+    // The newest noble of the score pile goes back in line; an empty pile gives nothing.
+    private void BackInLine(Transform scorePile)
+    {
+        if (scorePile.childCount > 0)
+        {
+            boardReferences.GetComponent<BoardReferences>().nobleQueue.GetComponent<NobleQueue>().AddNobleToLine(scorePile.GetChild(0).gameObject);
+        }
     }
 }

@@ -109,14 +109,7 @@ public class LineTests : Play
     public void CardsWithoutPicksReorderTheLineAlikeOnBothBoards()
     {
         Assert.Equal(SpyLast(Moved(start, 0, 11)), PlayAndMirror("BribedGuards", null, null));
-        Action sixNobles = () =>
-        {
-            foreach (string noble in Cards("QueueBackHalf"))
-            {
-                Put(noble, "NobleDeck");
-            }
-        };
-        Assert.Equal(SpyLast(Moved(start.Take(6).ToArray(), 0, 5)), PlayAndMirror("BribedGuards", null, sixNobles));
+        Assert.Equal(SpyLast(Moved(start.Take(6).ToArray(), 0, 5)), PlayAndMirror("BribedGuards", null, () => ShortenLine(6)));
         Assert.Equal(SpyLast(start.Reverse().ToArray()), PlayAndMirror("TheLongWalk", null, null));
     }
 

@@ -95,6 +95,15 @@ public abstract class Play : IDisposable
         return Cards("QueueFrontHalf").Concat(Cards("QueueBackHalf")).ToArray();
     }
 
+    /// <summary>Keeps the first nobles of the line; the rest go back in the noble deck.</summary>
+    protected static void ShortenLine(int count)
+    {
+        foreach (string noble in Line().Skip(count))
+        {
+            Put(noble, "NobleDeck");
+        }
+    }
+
     protected static T Script<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();

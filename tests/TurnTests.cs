@@ -114,13 +114,7 @@ public class TurnTests : Play
     [Fact]
     public void PlaysAndCollectsThatMeetAShortLineAnEmptyPileOrAnEmptyDeckTakeWhatThereIs()
     {
-        Dictionary<string, string[]> board = PlayAndMirror("MillinginLine", "ActionDiscardPile", null, area =>
-        {
-            foreach (string noble in Line().Skip(3))
-            {
-                Put(noble, "NobleDeck");
-            }
-        });
+        Dictionary<string, string[]> board = PlayAndMirror("MillinginLine", "ActionDiscardPile", null, area => ShortenLine(3));
         Assert.Equal(3, board["QueueFrontHalf"].Length);
         foreach (string card in new[] { "MissingHeads", "Missed", "ForcedBreak" })
         {
@@ -137,13 +131,7 @@ public class TurnTests : Play
         foreach (bool byHost in new[] { true, false })
         {
             string pile = byHost ? "PlayerScorePile" : "OpponentScorePile";
-            Collect("Fast Noble", byHost, () =>
-            {
-                foreach (string noble in Line().Skip(1))
-                {
-                    Put(noble, "NobleDeck");
-                }
-            });
+            Collect("Fast Noble", byHost, () => ShortenLine(1));
             Assert.Equal(new[] { "Fast Noble" }, Cards(pile));
             Assert.Equal("2 / 3", Text("ActualDay"));
             Assert.Equal(12, Line().Length);
