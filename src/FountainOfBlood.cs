@@ -36,9 +36,6 @@ public class FountainOfBlood : GenericAction {
     }
     
     public override void ActionPlayed(string[] args=null) {
-        // On the receiving side the card is placed under the opponent's lasting effects, newest
-        // first, as the player's own effects are.
-        this.transform.SetParent(this.boardReferences.GetComponent<BoardReferences>().oppPersistentEffects.transform);
-        this.transform.SetSiblingIndex(0);
+        this.SendToOpponentEffects();
     }
 }

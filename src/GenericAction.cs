@@ -129,6 +129,14 @@ public abstract class GenericAction : MonoBehaviour, IDragHandler, IBeginDragHan
         transform.SetSiblingIndex(0);
     }
 
+    // On the receiving side a lasting card goes under the opponent's lasting effects, newest
+    // first, as the player's own effects are.
+    public void SendToOpponentEffects()
+    {
+        transform.SetParent(boardReferences.GetComponent<BoardReferences>().oppPersistentEffects.transform);
+        transform.SetSiblingIndex(0);
+    }
+
     //Works as expected. Visually moves action card when dragged.
     public void OnBeginDrag(PointerEventData eventData)
     {
