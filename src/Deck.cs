@@ -104,7 +104,8 @@ public class Deck : MonoBehaviour {
         while (cardsInDeck > 1)
         {
             cardsInDeck--;
-            int indexToSwap = (int)(Random.value * cardsInDeck);
+            // From 0 to cardsInDeck itself, so a card may keep its place.
+            int indexToSwap = Random.Range(0, cardsInDeck + 1);
             GameObject card1 = transform.GetChild(indexToSwap).gameObject;
             GameObject card2 = transform.GetChild(cardsInDeck).gameObject;
 

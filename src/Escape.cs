@@ -41,9 +41,9 @@ public class Escape : GenericAction
         int numDiscard = System.Math.Min(max, 2);
         for (int i = 0; i < numDiscard; i++)
         {
-            int boundary = nobleQueue.GetNobleCount() - 1;
-            // The int overload of Random.Range excludes the max, so the last noble, at Count-1, is
-            // never picked here.
+            int boundary = nobleQueue.GetNobleCount();
+            // The int overload of Random.Range excludes the max, so any noble, the last one at
+            // Count-1 included, may be picked.
             int idx = Random.Range(0, boundary);
 
             Debug.Log("Discarding idx : " + idx);

@@ -18,7 +18,8 @@ public abstract class GenericAction : MonoBehaviour, IDragHandler, IBeginDragHan
     [SerializeField] public string cardName;
 
     /// <summary>
-    /// Set on drag start to destination; OnEndDrag plays the card only when this is not the hand.
+    /// Set on drag start to the hand, and by a drop zone to itself; OnEndDrag plays the card only
+    /// when this is not the hand.
     /// </summary>
     public Transform parentToReturnTo = null;
     /// <summary>
@@ -147,7 +148,7 @@ public abstract class GenericAction : MonoBehaviour, IDragHandler, IBeginDragHan
 
         // Only cards in the hand drag, and only while play is allowed.
         if(canPlay.GetComponent<CanPlayActions>().canPlay && startParent == boardReferences.GetComponent<BoardReferences>().playerHand.transform) {
-            parentToReturnTo = destination.transform;
+            parentToReturnTo = startParent;
             // Reparenting to the root draws the card above the layout while it follows the
             // pointer.
             transform.SetParent(transform.root);

@@ -51,8 +51,13 @@ public class Hand : MonoBehaviour {
     }
 
     //discards a random card from the players hand. NOTE: at this point opponent does not see the card
+    //An empty hand discards nothing.
    public void DiscardRandom()
     {
+        if (transform.childCount == 0)
+        {
+            return;
+        }
         int index = Random.Range(0, transform.childCount);
         Transform cardDiscarded = transform.GetChild(index);
         cardDiscarded.SetParent(boardReferences.GetComponent<BoardReferences>().actionDiscard.transform);
@@ -89,11 +94,11 @@ public class Hand : MonoBehaviour {
         {
             oldPlayerHand.Add(tempCache);
         }
-        // Reparenting while iterating the opponent hand's own Transform; the loop relies on this
-        // to move every child.
-        foreach(Transform playerCard in oppHand)
+        // Taken from the front one at a time: each reparent shifts the opponent hand's indices, so
+        // a loop over its own Transform would skip every other child.
+        while(oppHand.childCount > 0)
         {
-            playerCard.SetParent(transform);
+            oppHand.GetChild(0).SetParent(transform);
         }
         foreach(Transform playerCard in oldPlayerHand)
         {

@@ -23,7 +23,7 @@ public class NobleQueue : MonoBehaviour
     public int from;
     public int to;
 
-    private static Random rng = new Random();
+    private static System.Random rng = new System.Random();
 
     // Start is called before the first frame update
     void Start()
@@ -477,8 +477,10 @@ public class NobleQueue : MonoBehaviour
       int count = GetNobleCount();
       foreach (Transform child in transform)
       {
-        foreach (Transform ca in child)
+        // Taken from the front one at a time, since each reparent shifts the half's indices.
+        while (child.childCount > 0)
         {
+          Transform ca = child.GetChild(0);
           ca.SetParent(deck.transform);
           ca.localScale = new Vector3(0, 0, 0);
         }

@@ -133,6 +133,9 @@ public class LineTests : Play
         string[] hand = Cards("HandContent");
         Drag("Pushed", "HandArea");
         Assert.Equal(hand, Cards("HandContent"));
+        Drag("Pushed", null);
+        Assert.Equal(hand, Cards("HandContent"));
+        Assert.Empty(Cards("ActionDiscardPile"));
         Drag("Pushed", "ActionDiscardPile");
         Assert.True(CanClick("Robespierre"));
         Assert.False(CanClick("EndTurnButton"));

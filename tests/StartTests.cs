@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,19 @@ public class StartTests : Play
         Assert.Equal(6, Cards("QueueFrontHalf").Length);
         Assert.Equal(6, Cards("QueueBackHalf").Length);
         Assert.Equal("1 / 3", Text("ActualDay"));
+
+        // A shuffle may leave a card where it was: of two cards, some seeds keep the order.
+        foreach (string card in Cards("ActionDeck").Skip(2))
+        {
+            Put(card, "ActionDiscardPile");
+        }
+        Assert.Contains(Enumerable.Range(0, 16), seed =>
+        {
+            string first = Cards("ActionDeck")[0];
+            Random.InitState(seed);
+            Script<ActionDeck>("ActionDeck").Shuffle();
+            return Cards("ActionDeck")[0] == first;
+        });
         NoExceptions();
     }
 }

@@ -92,7 +92,8 @@ public class TurnTests : Play
             Assert.Equal(6, Cards("QueueFrontHalf").Length);
         }
 
-        Collect("Innocent Victim", byHost: true);
+        // A click on After You in the hand picks it, as any card.
+        Collect("Innocent Victim", byHost: true, () => Put("AfterYou", "HandContent", 2));
         string picked = Cards("HandContent")[2];
         Assert.False(CanClick("EndTurnButton"));
         Assert.False(CanClick("CancelInputButton"));
