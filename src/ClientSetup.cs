@@ -60,6 +60,7 @@ public class ClientSetup : ConnectionSetup
 		string[] tIpSplit = ipAddress.Split ('.');
 		if (tIpSplit.Length != 4) {
 			IpAddressHolder.text = "Invalid IP address";
+			tryingToConnect = false;
 			return;
 		}
 
@@ -67,6 +68,7 @@ public class ClientSetup : ConnectionSetup
 			ip = IPAddress.Parse (ipAddress);
 		}catch(FormatException){
 			IpAddressHolder.text = "Invalid IP address";
+			tryingToConnect = false;
 			return;
 		}
 
@@ -77,8 +79,13 @@ public class ClientSetup : ConnectionSetup
 				throw new FormatException();
 			}
 			port = int.Parse(portString);
+			if(port < IPEndPoint.MinPort || port > IPEndPoint.MaxPort)
+			{
+				throw new FormatException();
+			}
 		}catch(FormatException){
 			portHolder.GetComponent<InputField> ().text = "Invalid port number";
+			tryingToConnect = false;
 			return;
 		}
 
@@ -102,6 +109,7 @@ public class ClientSetup : ConnectionSetup
 		catch(SocketException)
 		{
 			Debug.Log("Connection to Host Failed");
+			connection.Close();
 			return;
 		}
 		var hostConnection = new ConnectionPoint(connectionToGame, connection, BUFFER_SIZE);

@@ -10,7 +10,7 @@ public abstract class ConnectionSetup : MonoBehaviour
 	protected static bool tryingToConnect;
 	
 	void Start () {
-		gameObject.GetComponent<Button> ().onClick.AddListener (()=>Setup());
+		gameObject.GetComponent<Button> ().onClick.AddListener (()=>PreSetup());
 	}
 
 	private void PreSetup(){

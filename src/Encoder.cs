@@ -51,41 +51,27 @@ public class Encoder : MonoBehaviour
 				foreach (string x in decodedString)
 					decodedStringTemp = decodedStringTemp + x + " ";
 				Debug.Log (decodedStringTemp);
+				// Words 1 and 2 are the deck and the chunk number; each chunk's names follow, the
+				// last chunk's ended by a word of '&'.
+				for (int i = 3; i < decodedString.Length; i++) {
+					if (decodedString [i] != string.Empty && !decodedString [i].Contains ("&"))
+						buildDeck.Add (decodedString [i]);
+				}
 				if (decodedString [1].CompareTo ("0") == 0) {
 					
 					if (decodedString [decodedString.Length - 1].Contains ("&")) {
-						var cardsArray = new string[buildDeck.Count];
-						for (int i = 0; i < buildDeck.Count; i++) {
-							
-							if (i == buildDeck.Count - 1) {
-								cardsArray [i] = buildDeck [i].Substring (0, buildDeck [i].Length - 2);
-								Debug.Log (cardsArray [i]);
-								messageInHandler.GetComponent<MessageInHandler>().SyncNobleDeck(cardsArray);
-							} else
-								cardsArray [i] = buildDeck [i];
-						}
+						// The whole deck is in; the next sync starts anew.
+						var cardsArray = buildDeck.ToArray ();
+						buildDeck.Clear ();
+						messageInHandler.GetComponent<MessageInHandler>().SyncNobleDeck(cardsArray);
 					}
-					else
-						for (int i = 2; i < decodedString.Length; i++) {
-							buildDeck.Add (decodedString [i]);
-						}
 				} else {
 					if (decodedString [decodedString.Length - 1].Contains ("&")) {
-						var cardsArray = new string[buildDeck.Count];
-						for (int i = 0; i < buildDeck.Count; i++) {
-							
-							if (i == buildDeck.Count - 1) {
-								cardsArray [i] = buildDeck [i].Substring (0, buildDeck [i].Length - 2);
-								Debug.Log (cardsArray [i]);
-								messageInHandler.GetComponent<MessageInHandler>().SyncActionDeck(cardsArray);
-							} else
-								cardsArray [i] = buildDeck [i];
-						}
+						// The whole deck is in; the next sync starts anew.
+						var cardsArray = buildDeck.ToArray ();
+						buildDeck.Clear ();
+						messageInHandler.GetComponent<MessageInHandler>().SyncActionDeck(cardsArray);
 					}
-					else
-						for (int i = 2; i < decodedString.Length; i++) {
-							buildDeck.Add (decodedString [i]);
-						}
 				}
 				break;
 			case NetworkToken.NextDay:
@@ -111,7 +97,7 @@ public class Encoder : MonoBehaviour
 				
 				Socket connectionLinkUp = new Socket (bindHost.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 				SetupTempListener(connectionLinkUp, int.Parse(decodedString[1]));
-				connections[connections.Count-1].SendOut(NetworkToken.NewEndPoint + " " + connectionLinkUp.LocalEndPoint.AddressFamily);
+				connections[connections.Count-1].SendOut(NetworkToken.NewEndPoint + " " + connectionLinkUp.LocalEndPoint);
 				break;
 			case NetworkToken.NewEndPoint:
 				for (int i = 0; i < connections.Count - 1; i++) {
@@ -121,7 +107,7 @@ public class Encoder : MonoBehaviour
 				break;
 			case NetworkToken.ConnectToJoinedPlayer:
 				string[] endPointInfo = decodedString[1].Split(':');
-				ConnectToPlayer(endPointInfo[0], short.Parse(endPointInfo[1]));
+				ConnectToPlayer(endPointInfo[0], int.Parse(endPointInfo[1]));
 				break;
 			case NetworkToken.KilledNextNoble:
 				messageInHandler.GetComponent<MessageInHandler>().KillNextNoble();
@@ -154,7 +140,7 @@ public class Encoder : MonoBehaviour
 				{
 					if(!msgFlag)
 					{
-						if(decodedString[i].Substring(decodedString[i].Length - 2) == "&&")
+						if(decodedString[i].EndsWith("&&"))
 						{
 							//Indicates start of message
 							msgFlag = true;
@@ -181,7 +167,7 @@ public class Encoder : MonoBehaviour
 		TemporaryListener tempListener = new TemporaryListener (yourSocket, numberToConnect, this, BUFFER_SIZE);
 	}
 
-	private void ConnectToPlayer(string ipAddress, short port)
+	private void ConnectToPlayer(string ipAddress, int port)
 	{
 		IPAddress tempIPAddress = IPAddress.Parse (ipAddress);
 		IPEndPoint tempIPEndPoint = new IPEndPoint (tempIPAddress, port);

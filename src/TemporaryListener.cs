@@ -35,20 +35,29 @@ public class TemporaryListener : MonoBehaviour {
 			// Reset before BeginAccept so WaitOne blocks until this accept's callback signals, not
 			// an earlier one.
 			listenerBlocker.Reset();
-            yourSocket.BeginAccept(SetupConnection, yourSocket);
+			try {
+				yourSocket.BeginAccept(SetupConnection, yourSocket);
+			} catch (ObjectDisposedException) {
+				return; // the listening socket was closed
+			}
 			listenerBlocker.WaitOne();
 			numberOfConnections--;
 		}
 	}
 	
 	/// <summary>
-	/// Runs on a thread-pool thread. The new ConnectionPoint hands itself to the encoder.
+	/// Runs on a thread-pool thread. The new ConnectionPoint hands itself to the encoder. Run goes on
+	/// whether the accept worked or failed.
 	/// </summary>
 	public static void SetupConnection(IAsyncResult waitingListener)
 	{
         ConnectionPoint connection;
 		Socket listener = (Socket)waitingListener.AsyncState;
-        connection = new ConnectionPoint(listenerEncoder, listener.EndAccept(waitingListener), bufferSize);
+		try {
+			connection = new ConnectionPoint(listenerEncoder, listener.EndAccept(waitingListener), bufferSize);
+		} catch (Exception e) when (e is SocketException || e is ObjectDisposedException) {
+			// a failed accept, or the socket closed
+		}
 		listenerBlocker.Set();
 	}
 }

@@ -54,6 +54,15 @@ public class LobbyTests : Play
         Assert.Equal(5, Cards("OpponentHand").Length);
         Assert.Equal("Alice", Text("OpponentName"));
         Assert.False(CanClick("EndTurnButton"));
+
+        // An action deck order in the sender's chunks, twice: each sync starts anew.
+        string[] deck = Cards("ActionDeck");
+        foreach (string[] order in new[] { deck.Reverse().ToArray(), deck })
+        {
+            Send("SyncDeck 1 0 " + string.Join(" ", order.Take(11)) + " ");
+            Send("SyncDeck 1 1 " + string.Join(" ", order.Skip(11)) + " &&");
+            Until(() => Cards("ActionDeck").SequenceEqual(order), "the deck in the sent order");
+        }
         NoExceptions();
     }
 

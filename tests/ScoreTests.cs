@@ -145,6 +145,8 @@ public class ScoreTests : Play
 
         Send("SendChat Bob&& hi you");
         Until(() => Text("PrevMessageDisplay").Contains("Bob: hi you"), "Bob's line");
+        Send("SendChat J R&& hi");
+        Until(() => Text("PrevMessageDisplay").Contains("J R: hi"), "J R's line");
         NoExceptions();
     }
 }
