@@ -112,7 +112,7 @@ public class ClientSetup : ConnectionSetup
 			connection.Close();
 			return;
 		}
-		var hostConnection = new ConnectionPoint(connectionToGame, connection, BUFFER_SIZE);
+		new ConnectionPoint(connectionToGame, connection, BUFFER_SIZE);
 		readyForName = true;
 	}
 

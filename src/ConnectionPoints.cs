@@ -45,7 +45,6 @@ public class ConnectionPoint
 		string message = string.Empty;
 		int splitPoint = -1;
 		int spliceLength = -1;
-		string delimeter = string.Empty;
 		if (bytesRead > 0) {
 			readerState.sBuilder.Append (
 				//Convert from ASCII to string

@@ -33,7 +33,6 @@ public class Encoder : MonoBehaviour
 		{
 			lock (inputQueue) { decodedString = inputQueue.Dequeue(); }
 			NetworkToken networkCommand = (NetworkToken)Enum.Parse(typeof(NetworkToken), decodedString[0]);
-			string tempHolder = string.Empty;
 			switch(networkCommand)
 			{
 			case NetworkToken.NextTurn:
@@ -113,11 +112,6 @@ public class Encoder : MonoBehaviour
 				messageInHandler.GetComponent<MessageInHandler>().KillNextNoble();
 				break;
 			case NetworkToken.DrewAction:
-				string tempName = string.Empty;
-				for(int i = 1; i < decodedString.Length; i++)
-				{
-					tempName = tempName + decodedString[i] + " ";
-				}
 				messageInHandler.GetComponent<MessageInHandler>().DrewAction();
 				break;
 			case NetworkToken.DiscardedAction:
@@ -164,7 +158,7 @@ public class Encoder : MonoBehaviour
 
 	private void SetupTempListener(Socket yourSocket, int numberToConnect)
 	{
-		TemporaryListener tempListener = new TemporaryListener (yourSocket, numberToConnect, this, BUFFER_SIZE);
+		new TemporaryListener (yourSocket, numberToConnect, this, BUFFER_SIZE);
 	}
 
 	private void ConnectToPlayer(string ipAddress, int port)

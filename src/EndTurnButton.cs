@@ -30,8 +30,7 @@ public class EndTurnButton : MonoBehaviour
         CanPlayActions cpa = canPlay.GetComponent<CanPlayActions>();
         // Ending the turn is allowed while it is this player's turn and no action is gathering
         // arguments, even if an action was already played.
-        bool tog = (!cpa.currentlyTakingArgs && cpa.myNameIsCurrentPlayer);
-        gameObject.GetComponent<Button>().interactable = tog;
+        gameObject.GetComponent<Button>().interactable = !cpa.currentlyTakingArgs && cpa.myNameIsCurrentPlayer;
     }
 
     /// <summary>

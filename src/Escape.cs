@@ -58,7 +58,6 @@ public class Escape : GenericAction
         }
         
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
-        string orderStr = nobleQueue.GetQueueOrder();
     }
 
     public override void ActionPlayed(string[] args = null)

@@ -46,7 +46,6 @@ public class ForwardMarch : GenericAction
         script.UnhighlightAll();
         gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
         TakeArgModeOff();
-        gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
     }
 
     //When an action has been played by another player, update own noble line.

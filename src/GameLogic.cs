@@ -129,8 +129,7 @@ public class GameLogic : MonoBehaviour
     /// </summary>
     public void NextPlayer()
     {
-        string temp = players.Dequeue();
-        players.Enqueue(temp);
+        players.Enqueue(players.Dequeue());
         foreach (string item in players)
         {
             Debug.Log("NextPlayer: " + item);
@@ -161,7 +160,6 @@ public class GameLogic : MonoBehaviour
         // below.
         oppDisplay.SetDisplay(oppName, 5, 0);
 
-        int p = players.Count; // for now, max 2 players
         BoardReferences boardRefe = boardReferences.GetComponent<BoardReferences>();
         ActionDeck actionDeckScript = boardRefe.actionDeck.GetComponent<ActionDeck>();
         NobleDeck nobleDeckScript = boardRefe.nobleDeck.GetComponent<NobleDeck>();
@@ -189,7 +187,7 @@ public class GameLogic : MonoBehaviour
         // Each day deals twelve nobles into the queue.
         for (int i = 0; i < 12; i++)
         {
-            boardReferences.GetComponent<BoardReferences>().nobleDeck.GetComponent<NobleDeck>().DealTopNobleToQueue();
+            nobleDeckScript.DealTopNobleToQueue();
         }
 
         day = 1;

@@ -36,17 +36,14 @@ public class Hand : MonoBehaviour {
    /// <returns>Returns false if no card was given</returns>
   public bool ReceiveAction(GameObject givenAction)
     {
-        bool validCardGiven = true;
-
         if (givenAction != null)
         {
             givenAction.transform.parent = this.gameObject.transform;
-            return validCardGiven;
+            return true;
         }
         else
         { 
-            validCardGiven = false;
-            return validCardGiven;
+            return false;
         }
     }
 

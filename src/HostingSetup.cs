@@ -26,12 +26,8 @@ public class HostingSetup : ConnectionSetup
 		
 		IPHostEntry hostEntry = Dns.GetHostEntry (Dns.GetHostName());
 		IPAddress bindHost = hostEntry.AddressList [0];
-		
-		Socket connectionLinkUp = new Socket (bindHost.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-		
-		bindHost = hostEntry.AddressList [0];
 		IPEndPoint listenLink = new IPEndPoint (bindHost, 0);
-		connectionLinkUp = new Socket (bindHost.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+		Socket connectionLinkUp = new Socket (bindHost.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 		connectionLinkUp.Bind (listenLink);
 		connectionLinkUp.Listen (3);
 

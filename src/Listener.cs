@@ -41,7 +41,7 @@ public class Listener
 		} catch (Exception e) when (e is SocketException || e is ObjectDisposedException) {
 			return; // TurnOff closed the listening socket
 		}
-		ConnectionPoint newConnection = new ConnectionPoint(listenerEncoder, accepted, bufferSize);
+		new ConnectionPoint(listenerEncoder, accepted, bufferSize);
 		if (Listener.isOn) {
 			listenerBlocker.Set ();
 		}

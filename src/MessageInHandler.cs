@@ -17,8 +17,7 @@ public class MessageInHandler : MonoBehaviour
 
 	public void NextTurn(){
 		Queue<string> tempP = gameLogic.GetComponent<GameLogic> ().players;
-		string temp = tempP.Dequeue ();
-		tempP.Enqueue (temp);
+		tempP.Enqueue (tempP.Dequeue ());
 		gameLogic.GetComponent<GameLogic> ().hasPlayedAction = false;
 		OpponentDisplay opponentDisplay = gameLogic.GetComponent<GameLogic> ().opponentDisplay.GetComponent<OpponentDisplay> ();
 		gameLogic.GetComponent<GameLogic> ().UpdateOpponentCards ();
@@ -97,9 +96,7 @@ public class MessageInHandler : MonoBehaviour
 		Debug.Log ("playedAction: " + playedAction);
 		GameObject person = GameObject.Find(playedAction);
 		Debug.Log ("Object: " + person.name);
-		var temp = playedAction[playedAction.Length - 1];
-		int templ = 0;
-		if(int.TryParse(temp.ToString(), out templ))
+		if(int.TryParse(playedAction[playedAction.Length - 1].ToString(), out _))
 		{
 			playedAction = playedAction.Substring(0, playedAction.Length - 1);
 		}

@@ -36,10 +36,9 @@ public class MessageOutHandler : MonoBehaviour
     /// </summary>
     public void SyncNobleDeck(Deck nd) //game start
     {
-        string cardOrder = string.Empty;
         int deckSize = nd.transform.childCount;
         int currentDeckIndex = 0;
-        cardOrder = "0 " + currentDeckIndex + " ";
+        string cardOrder = "0 " + currentDeckIndex + " ";
         for (int i = 0; i < deckSize; i++)
         {
             Transform TF = nd.transform.GetChild(i);
@@ -68,10 +67,9 @@ public class MessageOutHandler : MonoBehaviour
     /// </summary>
     public void SyncActionDeck(Deck ad) //game start
     {
-        string cardOrder = "1 ";
         int deckSize = ad.transform.childCount;
         int currentDeckIndex = 0;
-        cardOrder = "1 " + currentDeckIndex + " ";
+        string cardOrder = "1 " + currentDeckIndex + " ";
         for (int i = 0; i < deckSize; i++)
         {
             Transform TF = ad.transform.GetChild(i);

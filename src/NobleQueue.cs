@@ -379,7 +379,7 @@ public class NobleQueue : MonoBehaviour
 
       // The reparented cards start at child index 2, after the two half containers; each pass
       // swaps position j with a random one at or after it.
-      for (int i = range, j = FRONTSIZE-4; j < range + FRONTSIZE-4; j++)
+      for (int j = 2; j < range + 2; j++)
       {
         GameObject tempA = transform.GetChild(j).gameObject;
         var index = Random.Range(j, transform.childCount);
@@ -430,25 +430,22 @@ public class NobleQueue : MonoBehaviour
     /// </summary>
     public bool HasCardNamed(string name)
 		{
-      bool ans = false;
       for (int i = 0; i < FRONTSIZE && i < QueueFrontHalf.transform.childCount; i++)
 			{
         if(QueueFrontHalf.transform.GetChild(i).name == name)
 				{
-          ans = true;
-          return ans;
+          return true;
 				}
 			}
       for (int i = 0; i < BACKSIZE && i < QueueBackHalf.transform.childCount; i++)
 			{
         if (QueueBackHalf.transform.GetChild(i).name == name)
         {
-          ans = true;
-          return ans;
+          return true;
         }
       }
 
-      return ans;
+      return false;
 		}
 
     /// <summary>

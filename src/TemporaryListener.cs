@@ -51,10 +51,9 @@ public class TemporaryListener : MonoBehaviour {
 	/// </summary>
 	public static void SetupConnection(IAsyncResult waitingListener)
 	{
-        ConnectionPoint connection;
 		Socket listener = (Socket)waitingListener.AsyncState;
 		try {
-			connection = new ConnectionPoint(listenerEncoder, listener.EndAccept(waitingListener), bufferSize);
+			new ConnectionPoint(listenerEncoder, listener.EndAccept(waitingListener), bufferSize);
 		} catch (Exception e) when (e is SocketException || e is ObjectDisposedException) {
 			// a failed accept, or the socket closed
 		}
