@@ -33,13 +33,13 @@ public class ClientSetup : ConnectionSetup
 	{
 		if (readyForName) {
 			var lobbyManager = lobby.GetComponent<LobbyManager> ();
-			var tempHolder = nameHolder.GetComponent<InputField> ();
+			var nameField = nameHolder.GetComponent<InputField> ();
 			lobbyManager.IpAddress = string.Empty;
 			lobbyManager.Port = 0;
-			lobbyManager.Name = tempHolder.text;
+			lobbyManager.Name = nameField.text;
 			lobbyManager.IsHost = false;
-			messageOutHolder.GetComponent<MessageOutHandler>().PlayerJoin(tempHolder.text);
-			gameLogic.GetComponent<GameLogic> ().myName = tempHolder.text;
+			messageOutHolder.GetComponent<MessageOutHandler>().PlayerJoin(nameField.text);
+			gameLogic.GetComponent<GameLogic> ().myName = nameField.text;
 			readyForName = false;
 		}
 		if (switchScenes) {
@@ -53,13 +53,13 @@ public class ClientSetup : ConnectionSetup
 	/// </summary>
 	protected override void Setup()
 	{
-		var IpAddressHolder = IPAddressHolder.GetComponent<InputField> ();
-		string ipAddress = IpAddressHolder.text;
+		var ipAddressField = IPAddressHolder.GetComponent<InputField> ();
+		string ipAddress = ipAddressField.text;
 		IPAddress ip = new IPAddress(0);
 		int port = -1;
-		string[] tIpSplit = ipAddress.Split ('.');
-		if (tIpSplit.Length != 4) {
-			IpAddressHolder.text = "Invalid IP address";
+		string[] ipParts = ipAddress.Split ('.');
+		if (ipParts.Length != 4) {
+			ipAddressField.text = "Invalid IP address";
 			tryingToConnect = false;
 			return;
 		}
@@ -67,7 +67,7 @@ public class ClientSetup : ConnectionSetup
 		try{
 			ip = IPAddress.Parse (ipAddress);
 		}catch(FormatException){
-			IpAddressHolder.text = "Invalid IP address";
+			ipAddressField.text = "Invalid IP address";
 			tryingToConnect = false;
 			return;
 		}

@@ -33,8 +33,8 @@ public class Deck : MonoBehaviour {
         palace.transform.SetAsFirstSibling();
         GameObject tragic = GameObject.Find("Tragic Figure");
         tragic.transform.SetAsFirstSibling();
-        GameObject coiffuer = GameObject.Find("Coiffeur");
-        coiffuer.transform.SetAsFirstSibling();
+        GameObject coiffeur = GameObject.Find("Coiffeur");
+        coiffeur.transform.SetAsFirstSibling();
         GameObject lady = GameObject.Find("Lady in Waiting");
         lady.transform.SetAsFirstSibling();
         GameObject piss = GameObject.Find("Piss Boy");
@@ -87,8 +87,8 @@ public class Deck : MonoBehaviour {
         archbishop.transform.SetAsFirstSibling();
         GameObject governor = GameObject.Find("Governor");
         governor.transform.SetAsFirstSibling();
-        GameObject Spy = GameObject.Find("Master Spy");
-        Spy.transform.SetAsFirstSibling();
+        GameObject spy = GameObject.Find("Master Spy");
+        spy.transform.SetAsFirstSibling();
         GameObject regent = GameObject.Find("Regent");
         regent.transform.SetAsFirstSibling();
         GameObject king = GameObject.Find("King Louis XVI");

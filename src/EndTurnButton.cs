@@ -41,8 +41,8 @@ public class EndTurnButton : MonoBehaviour
     {
         messageOut.GetComponent<MessageOutHandler>().NextTurn();
         gameLogic.GetComponent<GameLogic>().NextPlayer();
-        BoardReferences boardRefe = boardReferences.GetComponent<BoardReferences>();
-        ActionDeck actionDeckScript = boardRefe.actionDeck.GetComponent<ActionDeck>();
+        BoardReferences boardRef = boardReferences.GetComponent<BoardReferences>();
+        ActionDeck actionDeckScript = boardRef.actionDeck.GetComponent<ActionDeck>();
 
         actionDeckScript.PlayerDraw();
         messageOut.GetComponent<MessageOutHandler>().DrewAction();
@@ -53,7 +53,7 @@ public class EndTurnButton : MonoBehaviour
         // draws in all.
         if (!politicalInfluence)
         {
-            boardRefe.nobleQueue.GetComponent<NobleQueue>().PlayerKillNoble();
+            boardRef.nobleQueue.GetComponent<NobleQueue>().PlayerKillNoble();
             messageOut.GetComponent<MessageOutHandler>().KillNextNoble();
         }
         else
@@ -72,12 +72,12 @@ public class EndTurnButton : MonoBehaviour
         {
             doubleFeature = false;
             // Only end day if there is no life provided by doubleFeature
-            if (boardRefe.nobleQueue.GetComponent<NobleQueue>().GetNobleCount() == 0)
+            if (boardRef.nobleQueue.GetComponent<NobleQueue>().GetNobleCount() == 0)
             {
                 gameLogic.GetComponent<GameLogic>().EndDay();
                 messageOut.GetComponent<MessageOutHandler>().NextDay();
             }
-            boardRefe.nobleQueue.GetComponent<NobleQueue>().PlayerKillNoble();
+            boardRef.nobleQueue.GetComponent<NobleQueue>().PlayerKillNoble();
             messageOut.GetComponent<MessageOutHandler>().KillNextNoble();
         }
 

@@ -136,10 +136,10 @@ public class GameLogic : MonoBehaviour
         }
 
         // New player's turn. Update the player's opponent's card count
-        OpponentDisplay temp2 = opponentDisplay.GetComponent<OpponentDisplay>();
+        OpponentDisplay oppDisplay = opponentDisplay.GetComponent<OpponentDisplay>();
         // The opponent panel shows the opponent's hand size and score.
         UpdateOpponentCards();
-        temp2.SetScore(CalculateOpponentScore());
+        oppDisplay.SetScore(CalculateOpponentScore());
     }
 
     /// <summary>
@@ -160,9 +160,9 @@ public class GameLogic : MonoBehaviour
         // below.
         oppDisplay.SetDisplay(oppName, 5, 0);
 
-        BoardReferences boardRefe = boardReferences.GetComponent<BoardReferences>();
-        ActionDeck actionDeckScript = boardRefe.actionDeck.GetComponent<ActionDeck>();
-        NobleDeck nobleDeckScript = boardRefe.nobleDeck.GetComponent<NobleDeck>();
+        BoardReferences boardRef = boardReferences.GetComponent<BoardReferences>();
+        ActionDeck actionDeckScript = boardRef.actionDeck.GetComponent<ActionDeck>();
+        NobleDeck nobleDeckScript = boardRef.nobleDeck.GetComponent<NobleDeck>();
 
         // Both programs shuffle from the same seed, so the deal below is alike on both boards.
         Random.InitState(actionDeckSeed);

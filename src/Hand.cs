@@ -87,9 +87,9 @@ public class Hand : MonoBehaviour {
         Transform oppHand = boardRef.oppHand.transform;
         List<Transform> oldPlayerHand = new List<Transform>();
 
-        foreach(Transform tempCache in transform)
+        foreach(Transform playerCard in transform)
         {
-            oldPlayerHand.Add(tempCache);
+            oldPlayerHand.Add(playerCard);
         }
         // Taken from the front one at a time: each reparent shifts the opponent hand's indices, so
         // a loop over its own Transform would skip every other child.

@@ -16,8 +16,8 @@ public class MessageInHandler : MonoBehaviour
 	public string cardName;
 
 	public void NextTurn(){
-		Queue<string> tempP = gameLogic.GetComponent<GameLogic> ().players;
-		tempP.Enqueue (tempP.Dequeue ());
+		Queue<string> players = gameLogic.GetComponent<GameLogic> ().players;
+		players.Enqueue (players.Dequeue ());
 		gameLogic.GetComponent<GameLogic> ().hasPlayedAction = false;
 		OpponentDisplay opponentDisplay = gameLogic.GetComponent<GameLogic> ().opponentDisplay.GetComponent<OpponentDisplay> ();
 		gameLogic.GetComponent<GameLogic> ().UpdateOpponentCards ();
@@ -94,13 +94,13 @@ public class MessageInHandler : MonoBehaviour
 		// The opponent's play counts as played for this turn, as on its own board.
 		gameLogic.GetComponent<GameLogic>().hasPlayedAction = true;
 		Debug.Log ("playedAction: " + playedAction);
-		GameObject person = GameObject.Find(playedAction);
-		Debug.Log ("Object: " + person.name);
+		GameObject playedCard = GameObject.Find(playedAction);
+		Debug.Log ("Object: " + playedCard.name);
 		if(int.TryParse(playedAction[playedAction.Length - 1].ToString(), out _))
 		{
 			playedAction = playedAction.Substring(0, playedAction.Length - 1);
 		}
-		GenericAction action = (GenericAction)person.GetComponent(playedAction);
+		GenericAction action = (GenericAction)playedCard.GetComponent(playedAction);
 		action.ActionPlayed (args);
 		gameLogic.GetComponent<GameLogic>().UpdateOpponentCards();
 	}

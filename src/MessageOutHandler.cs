@@ -41,8 +41,8 @@ public class MessageOutHandler : MonoBehaviour
         string cardOrder = "0 " + currentDeckIndex + " ";
         for (int i = 0; i < deckSize; i++)
         {
-            Transform TF = nd.transform.GetChild(i);
-            cardOrder += TF.name + " ";
+            Transform card = nd.transform.GetChild(i);
+            cardOrder += card.name + " ";
             // The deckSize - 1 check keeps the final card out of this branch, so the chunk holding
             // the last card is sent only once, with its terminator.
             if (i != 0 && i % 10 == 0 && i != deckSize - 1)
@@ -72,8 +72,8 @@ public class MessageOutHandler : MonoBehaviour
         string cardOrder = "1 " + currentDeckIndex + " ";
         for (int i = 0; i < deckSize; i++)
         {
-            Transform TF = ad.transform.GetChild(i);
-            cardOrder += TF.name + " ";
+            Transform card = ad.transform.GetChild(i);
+            cardOrder += card.name + " ";
             if (i != 0 && i % 10 == 0)
             {
                 encoder.GetComponent<Encoder>().EncodeAndSendOut(NetworkToken.SyncDeck, cardOrder);

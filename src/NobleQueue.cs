@@ -524,7 +524,7 @@ public class NobleQueue : MonoBehaviour
     /// <summary>
     /// Throws when the front half is empty.
     /// </summary>
-    public bool UnpopularJudgetAtFront()
+    public bool UnpopularJudgeAtFront()
 		{
       return QueueFrontHalf.transform.GetChild(0).gameObject.GetComponent<GenericNoble>().cardName == "UnpopularJudge";
     }

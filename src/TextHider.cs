@@ -6,7 +6,7 @@ public class TextHider : MonoBehaviour {
 	private GameObject textToHideHolder;
 	private string tempHolder = string.Empty;
 	void Start () {
-		GetComponent<Toggle>().onValueChanged.AddListener (ad => {
+		GetComponent<Toggle>().onValueChanged.AddListener (isOn => {
 			ShowHideText();
 		});
 	}
