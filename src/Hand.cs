@@ -95,7 +95,7 @@ public class Hand : MonoBehaviour {
         // a loop over its own Transform would skip every other child.
         while(oppHand.childCount > 0)
         {
-            oppHand.GetChild(0).SetParent(transform);
+            oppHand.GetChild(FIRST_CHILD).SetParent(transform);
         }
         foreach(Transform playerCard in oldPlayerHand)
         {
