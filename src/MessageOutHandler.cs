@@ -63,7 +63,7 @@ public class MessageOutHandler : MonoBehaviour
     /// <summary>
     /// Sends the action deck in the same chunked form with a "1 " header and "&amp;&amp;" at the
     /// end. This loop has no last-card check, so when the final index is a multiple of 10 that card
-    /// is sent twice: first in a full chunk, then alone with "&amp;&amp;".
+    /// goes in a full chunk, and a last chunk holds only its header and "&amp;&amp;".
     /// </summary>
     public void SyncActionDeck(Deck ad) //game start
     {
